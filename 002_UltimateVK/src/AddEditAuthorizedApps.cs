@@ -36,7 +36,7 @@ namespace UltimateVK
         private string m_strFunctionString = "";
 
         private ArrayList m_arrPopupArrayList;
-        private UVKGlobals oGlobals;
+        private UVKGlobals oGlobals = new UVKGlobals();
 
         private System.Windows.Forms.ListBox listBox1;
         private PinkieControls.ButtonXP btnXPValidText;
@@ -87,7 +87,8 @@ namespace UltimateVK
         {
             InitializeComponent();
             // oGlobals is read here, before the MyUVKGlobal setter can be called on a new
-            // instance, so it must already be non-null at this point.
+            // instance, so it starts as a fresh UVKGlobals whose g_strAppPath is the application
+            // folder.
             g_strLogPath = oGlobals.g_strAppPath + @"\msf\ultimatevklog.txt";
 
             g_arrStrInstalledApps = new string[100];
@@ -151,6 +152,7 @@ namespace UltimateVK
             this.btnXPValidText.Size = new System.Drawing.Size(88, 25);
             this.btnXPValidText.TabIndex = 28;
             this.btnXPValidText.Text = "&Help (Valid Text)";
+            this.btnXPValidText.Click += new System.EventHandler(this.btnXPValidText_Click);
             // 
             // btnXPClose
             // 

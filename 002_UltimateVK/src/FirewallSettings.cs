@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
-using Checksum;
 using System.Diagnostics;
 using System.Threading;
 

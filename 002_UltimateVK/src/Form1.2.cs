@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Diagnostics;
 using Microsoft.Win32;
-using WindowsFirewallHelper;
 using System.Timers;
 using System.Management.Instrumentation;
 using System.Net.NetworkInformation;

@@ -9,7 +9,6 @@ using System.Security.Principal;          // Allow to get to the Administrator
 using System.ServiceProcess;              //for services
 using Microsoft.Win32;                    //Registry
 using NetFwTypeLib;
-using SHDocVw;                            //Internet Explorer
 
 
 

@@ -12,7 +12,6 @@ using NetFwTypeLib;
 
 using System.Security.Cryptography;
 using PinkieControls;
-using SHDocVw;
 using System.Timers;
 using System.Security.Permissions;
 

@@ -1,0 +1,21 @@
+// Stand-in for IPSeccmd.exe, the Windows IPsec command-line tool (a host program). It changes no
+// firewall; it appends each command line it is given to ipseccmd.log beside itself, so a run shows
+// what the firewall was told.
+using System;
+using System.IO;
+
+static class Program
+{
+    static int Main(string[] args)
+    {
+        string[] parts = new string[args.Length];
+        for (int i = 0; i < args.Length; i++)
+        {
+            parts[i] = args[i].IndexOf(' ') >= 0 ? "\"" + args[i] + "\"" : args[i];
+        }
+        // The program is started by a backslash path, which Mono keeps in its own location.
+        string strFolder = Path.GetDirectoryName(typeof(Program).Assembly.Location.Replace('\\', Path.DirectorySeparatorChar));
+        File.AppendAllText(Path.Combine(strFolder, "ipseccmd.log"), string.Join(" ", parts) + Environment.NewLine);
+        return 0;
+    }
+}

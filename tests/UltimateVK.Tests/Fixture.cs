@@ -1,0 +1,34 @@
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Win32;
+
+namespace UltimateVK.Tests
+{
+    /// <summary>
+    /// A fresh start: no settings key (the test host's HOME is a folder of its own, see
+    /// tests.runsettings) and no msf\ or fsw\ files beside the program.
+    /// </summary>
+    static class Fixture
+    {
+        public static string AppPath { get { return Application.StartupPath; } }
+
+        public static void FreshStart()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\LansaTix", false);
+            foreach (string dir in new[] { "msf", "fsw" })
+                if (Directory.Exists(Path.Combine(AppPath, dir)))
+                    Directory.Delete(Path.Combine(AppPath, dir), true);
+        }
+
+        public static object Get(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        public static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+        }
+    }
+}
