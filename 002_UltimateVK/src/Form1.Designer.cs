@@ -693,14 +693,14 @@ namespace UltimateVK
 			// 
 			// statusBar1
 			// 
-			this.statusBar1.Location = new System.Drawing.Point(0, 528);
+			this.statusBar1.Location = new System.Drawing.Point(0, 554);
 			this.statusBar1.Name = "statusBar1";
 			this.statusBar1.Size = new System.Drawing.Size(688, 22);
 			this.statusBar1.TabIndex = 24;
 			// 
 			// progressBar1
 			// 
-			this.progressBar1.Location = new System.Drawing.Point(16, 504);
+			this.progressBar1.Location = new System.Drawing.Point(16, 528);
 			this.progressBar1.Name = "progressBar1";
 			this.progressBar1.Size = new System.Drawing.Size(648, 16);
 			this.progressBar1.TabIndex = 25;
@@ -709,7 +709,7 @@ namespace UltimateVK
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.BackColor = System.Drawing.Color.White;
-			this.ClientSize = new System.Drawing.Size(688, 550);
+			this.ClientSize = new System.Drawing.Size(688, 576);
 			this.Controls.Add(this.statusBar1);
 			this.Controls.Add(this.progressBar1);
 			this.Controls.Add(this.groupBox2);
