@@ -128,8 +128,6 @@ namespace UltimateVK {
                 
             
             //scanning the operation system processes for the offending one
-                //get the text that the user clicked on
-                strLine = listBox1.SelectedItem.ToString();
                 iPid = 0;
             
                 //get a list of running processes

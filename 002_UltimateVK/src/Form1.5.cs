@@ -20,7 +20,7 @@ namespace UltimateVK
 		/// </summary>
 		private void button1_Click(object sender, System.EventArgs e)
 		{
-			pictureBox1.Image = Image.FromFile(oGlobals.g_strAppPath + "\\scanimage.gif");
+			pictureBox1.Image = Image.FromFile(Path.Combine(oGlobals.g_strAppPath, "scanimage.gif"));
 
 			oGlobals.fnLoadAppSettings();
 
@@ -244,7 +244,7 @@ namespace UltimateVK
 						
 							if(deleted1 == true)
 							{
-								if (rSubKey.Read(regpath).Length > 0)
+								if (rSubKey.Read(regpath)?.Length > 0)
 								{           
 									oGlobals.g_iRegistryEntriesFixed+=1;
 									fnUpdateStatistics();

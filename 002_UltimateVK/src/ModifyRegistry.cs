@@ -152,8 +152,8 @@ namespace UltimateVK
         public bool Write(string KeyName, object Value)
         {
             // Input format is value, optionally followed by "|" and a type, e.g. "29=|DWORD". Any
-            // "=" switches on type parsing. Without a "|" the missing DataString[1] throws, and
-            // the catch returns false.
+            // "=" switches on type parsing. Without a "|" the type is unstated and the value is
+            // written as a string.
             try
             {
                 
@@ -181,12 +181,12 @@ namespace UltimateVK
                         // Every "=" is stripped from the first part, so "29=" becomes "29".
                         Value = DataString[0].Replace("=", "");
 
-                        if (DataString[1].CompareTo("DWORD") == 0 || DataString[1].CompareTo("Binary") == 0)
+                        if (DataString.Length > 1 && (DataString[1].CompareTo("DWORD") == 0 || DataString[1].CompareTo("Binary") == 0))
                         {
                             // DWORD and Binary are parsed as Int16, so values outside
                             // -32768..32767 or non-numeric text throw and return false. The result
                             // is stored as a DWORD either way.
-                            Value = Convert.ToInt16(Value);
+                            Value = (int)Convert.ToInt16(Value);
                         }
 
 

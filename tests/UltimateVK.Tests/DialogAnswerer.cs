@@ -14,6 +14,7 @@ namespace UltimateVK.Tests
         public readonly List<string> Messages = new List<string>();
         public readonly List<string> Titles = new List<string>();
         private readonly Timer m_timer = new Timer();
+        private readonly HashSet<Form> m_answered = new HashSet<Form>();
 
         public DialogAnswerer(Func<Form, DialogResult> answer)
         {
@@ -22,13 +23,16 @@ namespace UltimateVK.Tests
             {
                 foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
                 {
-                    if (!f.Modal || f.IsDisposed)
+                    if (!f.Modal || f.IsDisposed || !m_answered.Add(f))
                         continue;
                     UVKMessage m = f as UVKMessage;
                     if (m != null)
                         Messages.Add(m.MyMessage);
                     Titles.Add(f.GetType().Name);
-                    f.DialogResult = answer(f);
+                    // None: the answer acts on the dialog itself, which closes it.
+                    DialogResult result = answer(f);
+                    if (result != DialogResult.None)
+                        f.DialogResult = result;
                 }
             };
             m_timer.Start();

@@ -19,6 +19,10 @@ namespace UltimateVK.Tests
             foreach (string dir in new[] { "msf", "fsw" })
                 if (Directory.Exists(Path.Combine(AppPath, dir)))
                     Directory.Delete(Path.Combine(AppPath, dir), true);
+            // The test host, not UltimateVK.exe, is the started program, so what ships beside
+            // UltimateVK.exe is put beside the host.
+            string built = Path.GetDirectoryName(new System.Uri(typeof(Fixture).Assembly.CodeBase).LocalPath);
+            File.Copy(Path.Combine(built, "scanimage.gif"), Path.Combine(AppPath, "scanimage.gif"), true);
         }
 
         public static object Get(object o, string name)
