@@ -20,15 +20,11 @@ namespace UltimateVK
 		private System.ComponentModel.Container components = null;
 		private UVKGlobals oGlobals;
 
-		// Column titles as they appear in the first header line; configurations start at the
-		// DEFAULT Home column.
-		private static readonly string[] g_strArrUSSColumns = new string[] {
-			"Description", "Service Name (Registry)", "Windows7", "Vista", "XP",
-			"DEFAULT Home", "DEFAULT MCE 2005", "DEFAULT Pro", "Tablet PC Edition 2005",
-			"\"SAFE\"", "Tweaked", "Bare-bones" };
+		// Configurations start at the first DEFAULT column, which "default" names.
 		private const int g_iServiceNameColumn = 1;
 		private const int g_iFirstConfigColumn = 5;
 
+		private ArrayList g_arrUSSColumnTitles = new ArrayList();
 		public ArrayList g_strArrUSSConfigs = new ArrayList();
 		private ArrayList g_arrUSSRows = new ArrayList();
 
@@ -135,58 +131,52 @@ namespace UltimateVK
 			this.ResumeLayout(false);
 		}
 
+		/// <summary>
+		/// Reads the table: the first header line gives the columns, each starting where its
+		/// title starts; both header lines share that layout and are skipped. Each row becomes its
+		/// trimmed cells.
+		/// </summary>
 		public ArrayList fnLoadUSSTable(string strPath)
 		{
 			ArrayList arrRows = new ArrayList();
+			ArrayList arrStarts = new ArrayList();
+			g_arrUSSColumnTitles = new ArrayList();
 			g_strArrUSSConfigs = new ArrayList();
-			int[] iArrStarts = null;
 
 			foreach (string strLine in File.ReadAllLines(strPath))
 			{
 				if (strLine.Trim().Length == 0)
 					continue;
-				if (iArrStarts == null)
+				if (strLine.StartsWith("Description"))
 				{
-					// Rows before the first header cannot be split, so they are skipped.
-					if (!strLine.TrimStart().StartsWith("Description"))
-						continue;
-					iArrStarts = new int[g_strArrUSSColumns.Length];
-					int iSearchFrom = 0;
-					for (int i = 0; i < g_strArrUSSColumns.Length; i++)
+					if (arrStarts.Count == 0)
 					{
-						iArrStarts[i] = strLine.IndexOf(g_strArrUSSColumns[i], iSearchFrom, StringComparison.Ordinal);
-						if (iArrStarts[i] >= 0)
-							iSearchFrom = iArrStarts[i] + g_strArrUSSColumns[i].Length;
-					}
-					g_strArrUSSConfigs.Add("default");
-					for (int i = g_iFirstConfigColumn; i < g_strArrUSSColumns.Length; i++)
-					{
-						if (iArrStarts[i] >= 0)
-							g_strArrUSSConfigs.Add(g_strArrUSSColumns[i]);
+						// A title starts after two spaces; the second layout's "DEFAULT" titles
+						// are set apart by one.
+						for (int i = 0; i < strLine.Length; i++)
+						{
+							if (strLine[i] != ' ' && (i == 0 || (i > 1 && strLine[i - 1] == ' ' && (strLine[i - 2] == ' ' || String.CompareOrdinal(strLine, i, "DEFAULT", 0, 7) == 0))))
+								arrStarts.Add(i);
+						}
+						for (int i = 0; i < arrStarts.Count; i++)
+						{
+							int iEnd = i + 1 < arrStarts.Count ? (int)arrStarts[i + 1] : strLine.Length;
+							g_arrUSSColumnTitles.Add(strLine.Substring((int)arrStarts[i], iEnd - (int)arrStarts[i]).Trim());
+						}
+						g_strArrUSSConfigs.Add("default");
+						for (int i = g_iFirstConfigColumn; i < g_arrUSSColumnTitles.Count; i++)
+							g_strArrUSSConfigs.Add(g_arrUSSColumnTitles[i]);
 					}
 					continue;
 				}
 
-				string[] strArrCells = new string[g_strArrUSSColumns.Length];
+				string[] strArrCells = new string[arrStarts.Count];
 				for (int i = 0; i < strArrCells.Length; i++)
 				{
-					strArrCells[i] = "";
-					if (iArrStarts[i] < 0 || iArrStarts[i] >= strLine.Length)
-						continue;
-					int iEnd = strLine.Length;
-					for (int j = i + 1; j < iArrStarts.Length; j++)
-					{
-						if (iArrStarts[j] >= 0)
-						{
-							iEnd = Math.Min(iArrStarts[j], strLine.Length);
-							break;
-						}
-					}
-					strArrCells[i] = strLine.Substring(iArrStarts[i], iEnd - iArrStarts[i]).Trim();
+					int iStart = Math.Min((int)arrStarts[i], strLine.Length);
+					int iEnd = i + 1 < arrStarts.Count ? Math.Min((int)arrStarts[i + 1], strLine.Length) : strLine.Length;
+					strArrCells[i] = strLine.Substring(iStart, iEnd - iStart).Trim();
 				}
-				// The second header line has the same layout and is skipped like the first.
-				if (strArrCells[0] == "Description")
-					continue;
 				arrRows.Add(strArrCells);
 			}
 			g_arrUSSRows = arrRows;
@@ -195,25 +185,8 @@ namespace UltimateVK
 
 		public string fnGetStartupType(string[] row, string strConfig)
 		{
-			if (row == null || strConfig == null)
-				return "";
-			int iColumn = -1;
-			if (String.Equals(strConfig.Trim(), "default", StringComparison.OrdinalIgnoreCase))
-			{
-				iColumn = g_iFirstConfigColumn;
-			}
-			else
-			{
-				for (int i = g_iFirstConfigColumn; i < g_strArrUSSColumns.Length; i++)
-				{
-					if (String.Equals(strConfig.Trim(), g_strArrUSSColumns[i], StringComparison.OrdinalIgnoreCase))
-					{
-						iColumn = i;
-						break;
-					}
-				}
-			}
-			if (iColumn < 0 || iColumn >= row.Length || row[iColumn] == null)
+			int iColumn = strConfig == "default" ? g_iFirstConfigColumn : g_arrUSSColumnTitles.IndexOf(strConfig);
+			if (iColumn < g_iFirstConfigColumn || iColumn >= row.Length)
 				return "";
 			return row[iColumn];
 		}
@@ -244,7 +217,7 @@ namespace UltimateVK
 
 			foreach (string[] row in g_arrUSSRows)
 			{
-				string strServiceName = row[g_iServiceNameColumn].Replace("\"", "");
+				string strServiceName = row[g_iServiceNameColumn].Replace("\"", "").Trim('*', ' ');
 				string strType = fnGetStartupType(row, strConfig);
 				string strStart = "";
 				if (strServiceName.Length == 0 || strType.Length == 0
