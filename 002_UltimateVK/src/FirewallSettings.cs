@@ -829,8 +829,7 @@ namespace UltimateVK
 			}
 
 			myStartInfo.CreateNoWindow = true;
-			myStartInfo.WorkingDirectory = oGlobals.g_strAppPath + "\\fsw\\";
-			myStartInfo.FileName = "IPSeccmd.exe";
+			myStartInfo.FileName = oGlobals.g_strAppPath + "\\fsw\\IPSeccmd.exe";
 			myStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
 			myStartInfo.Arguments = "-u";
 			// Wait for "-u" to finish before re-adding rules, so the clear cannot run after the
@@ -845,8 +844,7 @@ namespace UltimateVK
 				try
 				{
 					myStartInfo.CreateNoWindow = true;
-					myStartInfo.WorkingDirectory = oGlobals.g_strAppPath + "\\fsw\\";
-					myStartInfo.FileName = "IPSeccmd.exe";
+					myStartInfo.FileName = oGlobals.g_strAppPath + "\\fsw\\IPSeccmd.exe";
 					myStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
 					
 					// Each list line is both saved to fswlog.txt and run as one tool command,

@@ -3,6 +3,7 @@
 // what the firewall was told.
 using System;
 using System.IO;
+using System.Threading;
 
 static class Program
 {
@@ -15,7 +16,31 @@ static class Program
         }
         // The program is started by a backslash path, which Mono keeps in its own location.
         string strFolder = Path.GetDirectoryName(typeof(Program).Assembly.Location.Replace('\\', Path.DirectorySeparatorChar));
-        File.AppendAllText(Path.Combine(strFolder, "ipseccmd.log"), string.Join(" ", parts) + Environment.NewLine);
-        return 0;
+        string strLog = Path.Combine(strFolder, "ipseccmd.log");
+        // Several copies run at once; a lock file that only one can create keeps their lines whole.
+        for (int iTry = 0; iTry < 250; iTry++)
+        {
+            try
+            {
+                using (File.Open(strLog + ".lock", FileMode.CreateNew))
+                {
+                }
+            }
+            catch (IOException)
+            {
+                Thread.Sleep(20);
+                continue;
+            }
+            try
+            {
+                File.AppendAllText(strLog, string.Join(" ", parts) + Environment.NewLine);
+            }
+            finally
+            {
+                File.Delete(strLog + ".lock");
+            }
+            return 0;
+        }
+        return 1;
     }
 }

@@ -23,6 +23,19 @@ namespace UltimateVK.Tests
             // UltimateVK.exe is put beside the host.
             string built = Path.GetDirectoryName(new System.Uri(typeof(Fixture).Assembly.CodeBase).LocalPath);
             File.Copy(Path.Combine(built, "scanimage.gif"), Path.Combine(AppPath, "scanimage.gif"), true);
+            Directory.CreateDirectory(Path.Combine(AppPath, "fsw"));
+            File.Copy(Path.Combine(built, "fsw/IPSeccmd.exe"), Path.Combine(AppPath, "fsw/IPSeccmd.exe"), true);
+        }
+
+        /// <summary>
+        /// The command lines IPSeccmd was given, once the expected number has arrived.
+        /// </summary>
+        public static string[] IPSecCommands(int expected)
+        {
+            string log = Path.Combine(AppPath, "fsw/ipseccmd.log");
+            for (int i = 0; i < 100 && (!File.Exists(log) || File.ReadAllLines(log).Length < expected); i++)
+                System.Threading.Thread.Sleep(50);
+            return File.Exists(log) ? File.ReadAllLines(log) : new string[0];
         }
 
         public static object Get(object o, string name)
