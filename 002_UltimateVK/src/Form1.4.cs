@@ -95,11 +95,12 @@ namespace UltimateVK {
                             Registry.SetValue(g_keyName,"CheckSum","0",RegistryValueKind.String);    
                             Registry.SetValue(g_keyName,"SplashDelay","0",RegistryValueKind.String);
                             oGlobals.g_bFirstTimeRunning = true;
+                            //last used is stamped on the first run only; fnWriteLastRunDate stamps it after a download
+                            Registry.SetValue(g_keyName,"lastused",strTodaysDate,RegistryValueKind.String);
                     }
-                //update lastip and last used
+                //update lastip
 
                 Registry.SetValue(g_keyName,"lastip","",RegistryValueKind.String);		
-                Registry.SetValue(g_keyName,"lastused",strTodaysDate,RegistryValueKind.String);
                 
                 } catch (Exception e) {
                  }

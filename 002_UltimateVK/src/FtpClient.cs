@@ -17,13 +17,11 @@ namespace UltimateVK
 		private string m_strHost;
 		private string m_strUser;
 		private string m_strPassword;
-		private int m_iPort = 21;
+		private const int m_iPort = 21;
 		private bool m_bBinaryMode = false;
 		private TcpClient m_tcpControl;
 		private StreamReader m_srControl;
 		private StreamWriter m_swControl;
-
-		public int Port { get {return m_iPort;} set {m_iPort = value;} }
 
 		public bool BinaryMode
 		{

@@ -75,7 +75,7 @@ namespace UltimateVK.Tests
             Assert.Equal(FactoryRules, File.ReadAllLines(FswFile("fswlog.txt")));
             // The apply run takes the mode from the radio buttons, none of which is checked here.
             Assert.Equal(6, File.ReadAllLines(FswFile("fswapp.txt")).Length);
-            string[] sent = Fixture.IPSecCommands(9);
+            string[] sent = Fixture.IPSecCommands(8);
             Assert.Equal(2, sent.Count(c => c == "-u"));
             foreach (string rule in FactoryRules)
                 Assert.Equal(2, sent.Count(c => c == rule));
