@@ -96,16 +96,10 @@ namespace UltimateVK
 
 		private void SpywareSourceLog_Load(object sender, System.EventArgs e)
 		{
-			lstSpywareSources.Items.Clear();
-			if (oGlobals == null)
-				return;
 			lblReportFile.Text = "Spyware sources report: " + oGlobals.g_strSpywareSourceReport;
-			if (oGlobals.g_strArrSpywareSrc == null)
-				return;
 			foreach (object oSource in oGlobals.g_strArrSpywareSrc)
 			{
-				if (oSource != null)
-					lstSpywareSources.Items.Add(oSource.ToString());
+				lstSpywareSources.Items.Add(oSource.ToString());
 			}
 		}
 

@@ -193,19 +193,7 @@ namespace UltimateVK
 
 		public void fnApplyUSSConfig(string strConfig)
 		{
-			if (g_arrUSSRows.Count == 0 && oGlobals != null)
-			{
-				try
-				{
-					fnLoadUSSTable(oGlobals.g_strUSSPath);
-				}
-				catch (Exception ex)
-				{
-					Console.WriteLine("Error reading service table " + oGlobals.g_strUSSPath + ": " + ex.Message);
-				}
-			}
-			if (oGlobals != null)
-				oGlobals.g_strUSSConfig = strConfig;
+			oGlobals.g_strUSSConfig = strConfig;
 			try
 			{
 				Registry.SetValue(@"HKEY_CURRENT_USER\SOFTWARE\LansaTix\UltimateVK", "USSConfig", strConfig, RegistryValueKind.String);
@@ -250,10 +238,6 @@ namespace UltimateVK
 
 		private void USS_Load(object sender, System.EventArgs e)
 		{
-			lstUSSServices.Items.Clear();
-			cbxUSSConfig.Items.Clear();
-			if (oGlobals == null)
-				return;
 			try
 			{
 				fnLoadUSSTable(oGlobals.g_strUSSPath);
