@@ -88,6 +88,7 @@ namespace UltimateVK
                 Process[] arrProcess = Process.GetProcesses();
                 foreach (Process p in arrProcess)
                 {
+                    if (p.HasExited) continue;
                     fnUpdateStatusBar("Now updating Optional Apps...", p.ProcessName.ToString());
                     strProcess = p.ProcessName.ToString().ToLower();
                    

@@ -134,6 +134,7 @@ namespace UltimateVK {
                 //get a list of running processes
                 procs = g_oRunningProcesses;
                     foreach (Process proc in procs) {
+                        if (proc.HasExited) continue;
                         string strNm = "";
                         string strTrimmedNm = "";
                         strNm = proc.ProcessName.ToString();
@@ -250,6 +251,7 @@ namespace UltimateVK {
                 //get a list of running processes
                     procs = System.Diagnostics.Process.GetProcesses();
                     foreach (Process proc in procs) {
+                        if (proc.HasExited) continue;
                         fnUpdateStatusBar("Now scanning Operating System processes...", proc.ProcessName.ToString());
                         string strNm = "";
                         string strTrimmedNm = "";

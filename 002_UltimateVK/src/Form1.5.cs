@@ -107,6 +107,7 @@ namespace UltimateVK
 			fnScanWriteToScanLog("Checking processes...");
 			//Starting to scan down the list
 			foreach(Process proc in localprocesses) {
+				if (proc.HasExited) continue;
 
 				oGlobals.g_iProcessesScanned++;
 				oGlobals.g_iFilesScanned++;

@@ -82,6 +82,7 @@ namespace UltimateVK
 		{
 			foreach (Process p in Process.GetProcesses())
 			{
+				if (p.HasExited) continue;
 				string strTitle = p.MainWindowTitle;
 				if (String.IsNullOrEmpty(strTitle))
 					continue;

@@ -57,7 +57,7 @@ namespace UltimateVK.Tests
                 if (!(f is AddEntries))
                     return DialogResult.OK;
                 ((TextBox)Fixture.Get(f, "txtVirusName")).Text = "Sleeper";
-                ((TextBox)Fixture.Get(f, "txtProcessName")).Text = "sleep";
+                ((TextBox)Fixture.Get(f, "txtProcessName")).Text = "uvksleeper";
                 ((TextBox)Fixture.Get(f, "txtCategory")).Text = "Bad Process";
                 f.BeginInvoke(new MethodInvoker(((Button)Fixture.Get(f, "btnXPAdd")).PerformClick));
                 return DialogResult.None;
@@ -71,14 +71,14 @@ namespace UltimateVK.Tests
                 ((ToolStripMenuItem)Fixture.Get(form, "addVirusDefinitionToolStripMenuItem")).PerformClick();
 
                 string[] lines = File.ReadAllLines(defs);
-                Assert.Equal(new[] { "<Antivirus>", "<Virus Name>Sleeper</Virus Name>", "<Process Name>sleep</Process Name>", "<Category>Bad Process</Category>", "</Antivirus>" },
+                Assert.Equal(new[] { "<Antivirus>", "<Virus Name>Sleeper</Virus Name>", "<Process Name>uvksleeper</Process Name>", "<Category>Bad Process</Category>", "</Antivirus>" },
                     lines.Skip(lines.Length - 5));
                 Assert.Equal(before + 1, new UVKGlobals().fnCountNumAntivirusDefinitionsInFile(defs));
 
-                System.Diagnostics.Process sleeper = System.Diagnostics.Process.Start("sleep", "300");
+                System.Diagnostics.Process sleeper = Fixture.StartSleeper("uvksleeper");
                 ((Button)Fixture.Get(form, "buttonXP1")).PerformClick();
                 Assert.True(sleeper.WaitForExit(5000));
-                Assert.Contains("Found proc badregandpath: sleep", File.ReadAllText(Path.Combine(Fixture.AppPath, "msf/ultimatevklog.txt")));
+                Assert.Contains("Found proc badregandpath: uvksleeper", File.ReadAllText(Path.Combine(Fixture.AppPath, "msf/ultimatevklog.txt")));
                 Assert.Equal("Scan Complete.", dialogs.Messages[dialogs.Messages.Count - 1]);
                 form.Close();
                 form.Dispose();

@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -36,6 +37,17 @@ namespace UltimateVK.Tests
             for (int i = 0; i < 100 && (!File.Exists(log) || File.ReadAllLines(log).Length < expected); i++)
                 System.Threading.Thread.Sleep(50);
             return File.Exists(log) ? File.ReadAllLines(log) : new string[0];
+        }
+
+        /// <summary>
+        /// A copy of sleep under a name of the test's own, so no other program's sleep is closed.
+        /// </summary>
+        public static Process StartSleeper(string name)
+        {
+            Directory.CreateDirectory("/tmp/uvkproc");
+            if (!File.Exists("/tmp/uvkproc/" + name))
+                File.Copy("/bin/sleep", "/tmp/uvkproc/" + name);
+            return Process.Start("/tmp/uvkproc/" + name, "300");
         }
 
         public static object Get(object o, string name)

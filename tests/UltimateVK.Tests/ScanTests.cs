@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -22,7 +23,7 @@ namespace UltimateVK.Tests
             File.WriteAllText(work + "/spy/track.ads", "x");
             File.WriteAllText(work + "/spy/keep.txt", "x");
             Registry.CurrentUser.CreateSubKey(@"SOFTWARE\UVKTestBad\Inner").SetValue("v", "1");
-            Process sleeper = Process.Start("sleep", "300");
+            Process sleeper = Fixture.StartSleeper("uvksleeper");
             try
             {
                 using (DialogAnswerer dialogs = new DialogAnswerer(DialogResult.OK))
@@ -32,7 +33,7 @@ namespace UltimateVK.Tests
                     Registry.SetValue(SettingsKey, "SpwaFolder", work + "/spy");
                     Registry.SetValue(SettingsKey, "ComprehensiveScan", "1");
                     File.WriteAllLines(Path.Combine(Fixture.AppPath, "msf/uvk.txt"), new[] {
-                        "<Antivirus>", "<Virus Name>Sleeper</Virus Name>", "<Process Name>sleep</Process Name>",
+                        "<Antivirus>", "<Virus Name>Sleeper</Virus Name>", "<Process Name>uvksleeper</Process Name>",
                         @"<RegLocation>HKEY_LOCAL_MACHINE\SOFTWARE\UVKTestBad</RegLocation>",
                         @"<Location>\tmp\uvkscan\badapp</Location>", "</Antivirus>" });
                     File.WriteAllLines(Path.Combine(Fixture.AppPath, "msf/ultimatespwa.txt"), new[] { "*.ads" });
@@ -46,7 +47,7 @@ namespace UltimateVK.Tests
                     Assert.True(File.Exists(work + "/spy/keep.txt"));
                     string log = File.ReadAllText(Path.Combine(Fixture.AppPath, "msf/ultimatevklog.txt"));
                     Assert.Contains("***************NEW SCAN*****************", log);
-                    Assert.Contains("Found proc badregandpath: sleep", log);
+                    Assert.Contains("Found proc badregandpath: uvksleeper", log);
                     Assert.NotEqual("0", ((TextBox)Fixture.Get(form, "txtProcsScanned")).Text);
                     ProgressBar bar = (ProgressBar)Fixture.Get(form, "progressBar1");
                     Assert.Equal(bar.Maximum, bar.Value);
@@ -56,6 +57,41 @@ namespace UltimateVK.Tests
             }
             finally
             {
+                if (!sleeper.HasExited) sleeper.Kill();
+            }
+        }
+
+        [Fact]
+        public void ScanOutlivesProcessesThatEndWhileItRuns()
+        {
+            Fixture.FreshStart();
+            Process sleeper = Fixture.StartSleeper("uvksleeper");
+            // Short processes start and end for the whole scan, so its process list always
+            // holds some that have ended before the scan reads their names.
+            bool scanning = true;
+            Thread churn = new Thread(() => { while (scanning) { Process.Start("sleep", "0.02"); Thread.Sleep(5); } });
+            try
+            {
+                using (DialogAnswerer dialogs = new DialogAnswerer(DialogResult.OK))
+                {
+                    Form1 form = new Form1();
+                    form.Show();
+                    File.WriteAllLines(Path.Combine(Fixture.AppPath, "msf/uvk.txt"), new[] {
+                        "<Antivirus>", "<Virus Name>Sleeper</Virus Name>", "<Process Name>uvksleeper</Process Name>", "</Antivirus>" });
+                    churn.Start();
+                    Thread.Sleep(100);
+
+                    ((Button)Fixture.Get(form, "buttonXP1")).PerformClick();
+
+                    Assert.Equal("Scan Complete.", dialogs.Messages[dialogs.Messages.Count - 1]);
+                    Assert.True(sleeper.WaitForExit(5000));
+                    form.Close();
+                    form.Dispose();
+                }
+            }
+            finally
+            {
+                scanning = false;
                 if (!sleeper.HasExited) sleeper.Kill();
             }
         }

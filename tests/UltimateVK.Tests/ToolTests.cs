@@ -77,10 +77,8 @@ namespace UltimateVK.Tests
         {
             Fixture.FreshStart();
             // A process named like a system one is left off the list.
-            Directory.CreateDirectory("/tmp/uvkproc");
-            File.Copy("/bin/sleep", "/tmp/uvkproc/svchost", true);
-            Process system = Process.Start("/tmp/uvkproc/svchost", "300");
-            Process app = Process.Start("sleep", "300");
+            Process system = Fixture.StartSleeper("svchost");
+            Process app = Fixture.StartSleeper("uvksleeper");
             try
             {
                 using (new DialogAnswerer(DialogResult.OK))
@@ -89,7 +87,7 @@ namespace UltimateVK.Tests
                     Button refresh = (Button)Fixture.Get(form, "btnXPRefreshOptionals");
                     refresh.PerformClick();
                     ListBox apps = (ListBox)Fixture.Get(form, "listBox1");
-                    string line = Items(apps).First(i => i.StartsWith("sleep"));
+                    string line = Items(apps).First(i => i.StartsWith("uvksleeper"));
                     Assert.DoesNotContain(Items(apps), i => i.StartsWith("svchost"));
 
                     apps.SelectedItem = line;
