@@ -96,6 +96,11 @@ namespace UltimateVK
 			}
 		}
 
+		private void exitToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			this.Close();
+		}
+
 		private void btnFirewallActivity_Click(object sender, EventArgs e)
 		{
 			FirewallActivity oActivity = new FirewallActivity();

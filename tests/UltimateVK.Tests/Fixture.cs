@@ -33,7 +33,15 @@ namespace UltimateVK.Tests
         /// </summary>
         public static string[] IPSecCommands(int expected)
         {
-            string log = Path.Combine(AppPath, "fsw/ipseccmd.log");
+            return LogLines(Path.Combine(AppPath, "fsw/ipseccmd.log"), expected);
+        }
+
+        /// <summary>
+        /// The lines of a stand-in's log, once the expected number has arrived. The stand-ins that
+        /// the program starts by bare name are found in the working directory and log beside it.
+        /// </summary>
+        public static string[] LogLines(string log, int expected)
+        {
             for (int i = 0; i < 100 && (!File.Exists(log) || File.ReadAllLines(log).Length < expected); i++)
                 System.Threading.Thread.Sleep(50);
             return File.Exists(log) ? File.ReadAllLines(log) : new string[0];

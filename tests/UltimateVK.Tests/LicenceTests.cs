@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -31,6 +33,23 @@ namespace UltimateVK.Tests
             // The refusal asked the application to exit; that request is taken here, so that it
             // does not end the next test's dialogs.
             Application.DoEvents();
+        }
+
+        [Fact]
+        public void PurchaseMenuOpensTheShopInTheBrowser()
+        {
+            Fixture.FreshStart();
+            string log = Path.Combine(Environment.CurrentDirectory, "iexplore.log");
+            File.Delete(log);
+            using (new DialogAnswerer(DialogResult.OK))
+            {
+                Form1 form = new Form1();
+                form.Show();
+                ((ToolStripMenuItem)Fixture.Get(form, "purchaseUVKFullNonTrialVersionToolStripMenuItem")).PerformClick();
+                Assert.Equal(new[] { "http://shop.lansatix.example/Ultimate-Virus-Killer-00000001.htm" }, Fixture.LogLines(log, 1));
+                form.Close();
+                form.Dispose();
+            }
         }
     }
 }

@@ -35,5 +35,18 @@ namespace UltimateVK.Tests
                 form.Dispose();
             }
         }
+
+        [Fact]
+        public void MenuExitClosesTheMainWindow()
+        {
+            Fixture.FreshStart();
+            using (new DialogAnswerer(DialogResult.OK))
+            {
+                Form1 form = new Form1();
+                form.Show();
+                ((ToolStripMenuItem)Fixture.Get(form, "exitToolStripMenuItem")).PerformClick();
+                Assert.True(form.IsDisposed);
+            }
+        }
     }
 }

@@ -142,6 +142,8 @@ namespace UltimateVK.Tests
         public void UssShowsAConfigurationsStartupTypesAndAppliesIt()
         {
             Fixture.FreshStart();
+            string log = Path.Combine(System.Environment.CurrentDirectory, "sc.log");
+            File.Delete(log);
             List<string> defaults = null, tweaked = null;
             Form uss = null;
             using (new DialogAnswerer(f =>
@@ -167,6 +169,12 @@ namespace UltimateVK.Tests
                 Assert.Contains("AeLookupSvc: Disabled *", tweaked);
                 Assert.Equal("Tweaked", Registry.GetValue(SettingsKey, "USSConfig", null));
                 Assert.Equal("Tweaked", ((UVKGlobals)Fixture.Get(form, "oGlobals")).g_strUSSConfig);
+                // One sc call per service that the column gives a start type.
+                int typed = tweaked.Count(l => l.Contains("Automatic") || l.Contains("Manual") || l.Contains("Disabled") || l.Contains("Boot"));
+                string[] calls = Fixture.LogLines(log, typed);
+                Assert.Equal(typed, calls.Length);
+                Assert.Contains("config AeLookupSvc start= disabled", calls);
+                Assert.Contains("config ALG start= demand", calls);
                 form.Close();
                 form.Dispose();
             }
