@@ -140,6 +140,8 @@ namespace UltimateVK
 				TcpConnectionInformation[] aConnections = IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections();
 				foreach (TcpConnectionInformation oConnection in aConnections)
 				{
+					if (oConnection.State == TcpState.Listen)
+						continue;
 					IPAddress oRemote = oConnection.RemoteEndPoint.Address;
 					if (oRemote.IsIPv4MappedToIPv6)
 						oRemote = oRemote.MapToIPv4();

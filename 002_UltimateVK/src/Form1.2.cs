@@ -365,17 +365,17 @@ namespace UltimateVK
 
                                 ftp.Close();
                                 fnWriteToScanLog("FTP Complete...");
+
+                                UVKMessage m2 = new UVKMessage();
+                                m2.MyMessage = "Download Complete. Your UVK Antivirus definition files are up to date. Go ahead and run your scan!";
+                                m2.ShowDialog();
+                                fnWriteLastRunDate(strTodaysDate);
                             }
                             catch (System.Exception ex)
                             {
                                 MessageBox.Show("Failed FTP for Latest AntiVirus definitions. Please contact Kelvin Forge at support@kelvinforge.example to get updated patch for the following error: " + ex.Message.ToString());
                                 fnWriteToScanLog("Failed FTP for Latest AntiVirus definitions..." + ex.Message.ToString());
                             }
-
-                            UVKMessage m2 = new UVKMessage();
-                            m2.MyMessage = "Download Complete. Your UVK Antivirus definition files are up to date. Go ahead and run your scan!";
-                            m2.ShowDialog();
-                            fnWriteLastRunDate(strTodaysDate);
                         }
                     }
                 }

@@ -99,6 +99,9 @@ namespace UltimateVK
 			try
 			{
 				PerformanceCounter theCPUCounter = new PerformanceCounter("Processor", "% Processor Time", "_Total");
+				// A new counter's first value is always 0; the load is the second, a moment later.
+				theCPUCounter.NextValue();
+				System.Threading.Thread.Sleep(500);
 				strCPU = theCPUCounter.NextValue().ToString() + " %";
 			}
 			catch (Exception ex)

@@ -165,7 +165,7 @@ namespace UltimateVK
             // throws.
             this.oGlobals.fnLoadAppSettings();
             this.txtCurAntivirusDefFile.Text = this.oGlobals.g_strCfgFilePath;
-            this.txtTotalNumAVDefsInFile.Text = this.oGlobals.g_iNumAntivirusDefinitions.ToString();
+            this.txtTotalNumAVDefsInFile.Text = this.oGlobals.fnCountNumAntivirusDefinitionsInFile(this.oGlobals.g_strCfgFilePath).ToString();
             this.txtNumUVKAVDFiles.Text = this.oGlobals.g_iNumAVDFiles.ToString();
             this.txtTotalNumUVKAntivirusDefs.Text = this.fnCountTotalAntiVirusDefinitionsInAllFiles().ToString();
         }

@@ -52,8 +52,11 @@ namespace UltimateVK.Tests
         public void AddVirusDefinitionAppendsARecordThatTheNextScanUses()
         {
             Fixture.FreshStart();
+            string shownCount = null;
             using (DialogAnswerer dialogs = new DialogAnswerer(f =>
             {
+                if (f is ConfigStats)
+                    shownCount = ((TextBox)Fixture.Get(f, "txtTotalNumAVDefsInFile")).Text;
                 if (!(f is AddEntries))
                     return DialogResult.OK;
                 ((TextBox)Fixture.Get(f, "txtVirusName")).Text = "Sleeper";
@@ -80,6 +83,10 @@ namespace UltimateVK.Tests
                 Assert.True(sleeper.WaitForExit(5000));
                 Assert.Contains("Found proc badregandpath: uvksleeper", File.ReadAllText(Path.Combine(Fixture.AppPath, "msf/ultimatevklog.txt")));
                 Assert.Equal("Scan Complete.", dialogs.Messages[dialogs.Messages.Count - 1]);
+
+                // Config Statistics counts the one file as it is now.
+                ((ToolStripMenuItem)Fixture.Get(form, "configStatisticsToolStripMenuItem")).PerformClick();
+                Assert.Equal((before + 1).ToString(), shownCount);
                 form.Close();
                 form.Dispose();
             }

@@ -173,7 +173,7 @@ namespace UltimateVK.Tests
                         activity = f;
                         ListBox list = (ListBox)Fixture.Get(f, "lstConnections");
                         int i = list.Items.Cast<object>().ToList().FindIndex(o => o.ToString().Contains("-> 127.0.0.1:" + port));
-                        listed = i >= 0;
+                        listed = i >= 0 && !list.Items.Cast<object>().Any(o => o.ToString().EndsWith(" Listen"));
                         list.SelectedIndex = i;
                         Click(f, "btnXPKillIP");
                         return DialogResult.None;

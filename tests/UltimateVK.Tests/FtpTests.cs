@@ -95,17 +95,28 @@ namespace UltimateVK.Tests
         }
 
         [Fact]
-        public void FightingForceUploadsADatedCopyAfterAScanAndAServerDownIsReported()
+        public void AServerDownIsReportedAndFightingForceUploadsADatedCopyAfterAScan()
         {
             Fixture.FreshStart();
             foreach (string f in Directory.GetFiles(FtpServer.Root, "*uvk.txt")) File.Delete(f);
             using (DialogAnswerer dialogs = new DialogAnswerer(DialogResult.OK))
             {
                 Form1 form = new Form1();
-                File.WriteAllText(Msf("uvp.txt"), "127.0.0.1");
+                File.WriteAllText(Msf("uvp.txt"), "127.0.0.2");
                 Registry.SetValue(SettingsKey, "FightingForce", "1");
+                string lastUsed = DateTime.Now.AddDays(-3).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                Registry.SetValue(SettingsKey, "lastused", lastUsed);
                 form.Show();
+                Assert.Contains("Failed FTP for Latest AntiVirus definitions...", File.ReadAllText(Msf("ultimatevklog.txt")));
+                Assert.DoesNotContain(dialogs.Messages, m => m.StartsWith("Download Complete."));
+                Assert.Equal(lastUsed, Registry.GetValue(SettingsKey, "lastused", null));
+
                 Button scan = (Button)Fixture.Get(form, "buttonXP1");
+                scan.PerformClick();
+                Assert.Contains("Failed FTP...", File.ReadAllText(Msf("ultimatevklog.txt")));
+                Assert.Equal("Scan Complete.", dialogs.Messages.Last());
+
+                ((UVKGlobals)Fixture.Get(form, "oGlobals")).g_strUVKIPAddress = "127.0.0.1";
                 scan.PerformClick();
 
                 string[] uploaded = Directory.GetFiles(FtpServer.Root, "*uvk.txt");
@@ -113,11 +124,6 @@ namespace UltimateVK.Tests
                 Assert.Matches(@"^\d{12}uvk\.txt$", Path.GetFileName(uploaded[0]));
                 Assert.Equal(File.ReadAllText(Msf("uvk.txt")), File.ReadAllText(uploaded[0]).Replace("\r\n", Environment.NewLine));
                 Assert.Equal(new[] { Msf("uvk.txt") }, Directory.GetFiles(Path.Combine(Fixture.AppPath, "msf"), "*uvk.txt"));
-
-                ((UVKGlobals)Fixture.Get(form, "oGlobals")).g_strUVKIPAddress = "127.0.0.2";
-                scan.PerformClick();
-                Assert.Contains("Failed FTP...", File.ReadAllText(Msf("ultimatevklog.txt")));
-                Assert.Equal("Scan Complete.", dialogs.Messages.Last());
                 form.Close();
                 form.Dispose();
             }
