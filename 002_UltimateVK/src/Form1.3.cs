@@ -167,6 +167,7 @@ namespace UltimateVK
                 streamWriter.WriteLine("<Type>Process</Type>");
                 streamWriter.WriteLine("<Category>Bad Process</Category>");
                 streamWriter.WriteLine("</Antivirus>");
+                streamWriter.WriteLine("<Antivirus>");
                 streamWriter.WriteLine("<Virus Name>HelpSvc</Virus Name>");
                 streamWriter.WriteLine("<Process Name>HelpSvc</Process Name>");
                 streamWriter.WriteLine("<Process Exe>HelpSvc.exe</Process Exe>");
@@ -306,13 +307,12 @@ namespace UltimateVK
                 streamWriter.WriteLine("<Location>C:\\Windows\\System32\\Regverif32.exe </Location>");
                 streamWriter.WriteLine("<Location>C:\\Windows\\GoogleEarthSetup.exe</Location>");
                 streamWriter.WriteLine("<RegFix>HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run\\RegVfy32=\"</RegFix>");
-                // This record holds two RegFix lines for the same value, DisableTaskmgr, with data
-                // 0 here and 1 further down. The order in which a reader applies them decides the
-                // final data.
+                // This record holds two RegFix lines for the same value, DisableTaskmgr, both with
+                // data 0, so the task manager is enabled whichever a reader applies last.
                 streamWriter.WriteLine("<RegFix>HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Policies\\System\\DisableTaskmgr=0</RegFix>");
                 streamWriter.WriteLine("<RegFix>HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Policies\\System\\DisableRegistryTools=0</RegFix>");
                 streamWriter.WriteLine("<RegLocation>HKEY_LOCAL_MACHINE\\SOFTWARE\\Gypsy\\W32.Gypsy</RegLocation>");
-                streamWriter.WriteLine("<RegFix>HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Policies\\System\\DisableTaskmgr=1</RegFix>");
+                streamWriter.WriteLine("<RegFix>HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Policies\\System\\DisableTaskmgr=0</RegFix>");
                 streamWriter.WriteLine("<Date>January 21, 2006</Date>");
                 streamWriter.WriteLine("<Process Exe>Regverif32.exe</Process Exe>");
                 streamWriter.WriteLine("</Antivirus>");
@@ -475,7 +475,8 @@ namespace UltimateVK
                 streamWriter.WriteLine("<Date>8/5/2006</Date>");
                 streamWriter.WriteLine("<Virus Name>W32/Jeefo</Virus Name>");
                 streamWriter.WriteLine("</Antivirus>");
-                streamWriter.WriteLine("ies\\System\\DisableRegistryTools=0|DWORD</RegFix>");
+                streamWriter.WriteLine("<Antivirus>");
+                streamWriter.WriteLine("<RegFix>HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Policies\\System\\DisableRegistryTools=0|DWORD</RegFix>");
                 streamWriter.WriteLine("<Virus Name>RegistryFix for Common Windows Tasks</Virus Name>");
                 streamWriter.WriteLine("</Antivirus>");
                 streamWriter.WriteLine("<Antivirus>");
@@ -506,6 +507,7 @@ namespace UltimateVK
                 streamWriter.WriteLine("<Date>6/7/2003</Date>");
                 streamWriter.WriteLine("<Virus Name>Win32.Jeefo.A</Virus Name>");
                 streamWriter.WriteLine("</Antivirus>");
+                streamWriter.WriteLine("<Antivirus>");
                 streamWriter.WriteLine("<Description>Exploits the Microsoft Windows Server Service Buffer Overflow MS06-040 against Windows 2000 machines.</Description>");
                 streamWriter.WriteLine("<Date>08/12/2006 </Date>");
                 streamWriter.WriteLine("<Virus Name>IRC-Mocbot!MS06-040</Virus Name>");
@@ -628,8 +630,8 @@ namespace UltimateVK
                 streamWriter.WriteLine("<Type>App</Type>");
                 streamWriter.WriteLine("<Description>Permits a remote operator to control an infected system.</Description>");
                 streamWriter.WriteLine("<Category>Trojan Virus</Category>");
-                streamWriter.WriteLine("<RegLocation>HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows\\Current Version\\UDP Ports</RegLocation>");
-                streamWriter.WriteLine("<RegLocation>HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows\\Current Version\\RunServices\\Winport.com</RegLocation>");
+                streamWriter.WriteLine("<RegLocation>HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\UDP Ports</RegLocation>");
+                streamWriter.WriteLine("<RegLocation>HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\RunServices\\Winport.com</RegLocation>");
                 streamWriter.WriteLine("<Location>C:\\Program Files\\WinPort</Location>");
                 streamWriter.WriteLine("<Process Name>Backdoor.Acropolis</Process Name>");
                 streamWriter.WriteLine("<Date>February 16, 2001</Date>");
@@ -680,7 +682,7 @@ namespace UltimateVK
                 streamWriter.WriteLine("<Process Exe>C:\\Windows\\mig2.exe</Process Exe>");
                 streamWriter.WriteLine("<Location>C:\\Windows\\mig2.exe</Location>");
                 // The data here is "" followed by the |String suffix.
-                streamWriter.WriteLine("<RegFix>HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsfot\\Windows NT\\CurrentVersion\\Winlogon\\\"Userinit\" = \"\"|String</RegFix>");
+                streamWriter.WriteLine("<RegFix>HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion\\Winlogon\\\"Userinit\" = \"\"|String</RegFix>");
                 streamWriter.WriteLine("<RegFix>HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion\\Winlogon\\\"Shell\" = \"\"|String</RegFix>");
                 streamWriter.WriteLine("<RegFix>HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion\\Winlogon\\\"Debugger\" = \"\"|String</RegFix>");
                 streamWriter.WriteLine("<RegLocation>HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Policies\\System\\\"DisableCMD\" </RegLocation>");
@@ -688,7 +690,7 @@ namespace UltimateVK
                 streamWriter.WriteLine("<RegLocation>HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Policies\\System\\\"DisableRegistryTools\"</RegLocation>");
                 streamWriter.WriteLine("<RegLocation>HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Policies\\System\\\"DisableTaskMgr\"</RegLocation>");
                 streamWriter.WriteLine("<RegLocation>HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Policies\\Explorer\\\"NoFolderOptions\"</RegLocation>");
-                streamWriter.WriteLine("<RegLocation>HKEY_CURRENT_USER\\Software\\Microsoft\\Windows\\CurrentVersion\\Policies\\Explorer\"NoFolderOptions\"</RegLocation>");
+                streamWriter.WriteLine("<RegLocation>HKEY_CURRENT_USER\\Software\\Microsoft\\Windows\\CurrentVersion\\Policies\\Explorer\\\"NoFolderOptions\"</RegLocation>");
                 streamWriter.WriteLine("<RegLocation>HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows NT\\SystemRestore\\\"DisableConfig\"</RegLocation>");
                 streamWriter.WriteLine("<RegLocation>HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows NT\\SystemRestore\\\"DisableSR\"</RegLocation>");
                 streamWriter.WriteLine("<RegLocation>HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows\\Installer\\\"LimitSystemRestoreCHeckpointing\"</RegLocation>");

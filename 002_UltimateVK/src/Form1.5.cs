@@ -48,8 +48,10 @@ namespace UltimateVK
 			progressBar1.Value = 0;
 
 			// The log is opened in append mode so each scan adds to the earlier ones. It is closed
-			// only at the end of this method.
+			// in the finally at the end of this method.
 			oGlobals.g_swWriteLog = new StreamWriter(oGlobals.g_strLogPath,true);
+			try
+			{
 			fnScanWriteToScanLog("***************NEW SCAN*****************");
 
 			System.IO.StreamReader myFile = new System.IO.StreamReader(oGlobals.g_strCfgFilePath);
@@ -94,9 +96,7 @@ namespace UltimateVK
 				FileInfo fi = new FileInfo(oGlobals.g_strCfgFilePath);
 				try
 				{
-					// Convert.ToInt16 throws for files over 32767 bytes. The catch then leaves the
-					// comprehensive share of the maximum out.
-					Iprogressbarmax+= (int)Math.Floor((double)(Convert.ToInt16(fi.Length)/47));
+					Iprogressbarmax+= (int)Math.Floor((double)(Convert.ToInt32(fi.Length)/47));
 				}
 				catch(Exception prge)
 				{
@@ -158,7 +158,8 @@ namespace UltimateVK
 					}
 					fnScanWriteToScanLog("Found proc badregandpath: " + proc.ProcessName.ToString() + " Now closing...");
 					// CloseMainWindow returns false for processes without a main window. The Close
-					// call below releases this component's handle and does not end the process.
+					// call below releases this component's handle and does not end the process, so
+					// only a successful CloseMainWindow is counted.
 					bcloseWin = proc.CloseMainWindow();
 					if(bcloseWin)
 					{
@@ -181,13 +182,6 @@ namespace UltimateVK
 					try
 					{
 						proc.Close();
-													 
-						if(oGlobals.g_bFirstTimeRunning == true)
-						{
-							oGlobals.g_iBadProcsFoundAndClosed+=1;
-							oGlobals.g_iVirusesFoundAndKilled+=1;
-						fnUpdateStatistics();
-						}
 										
 						fnScanWriteToScanLog("Soft Close was successful");
 					}
@@ -212,10 +206,10 @@ namespace UltimateVK
 						int firsteq = 0;
 						int lastslash=0;
 						// A path with "=" is treated as a value to rewrite, and a path without "="
-						// as a key tree to delete. The "=" must come after the last backslash, or
-						// the Substring below throws.
+						// as a key tree to delete. The key ends at the last backslash before the
+						// "=", so data holding a path keeps its backslashes.
 						firsteq = regpath.IndexOf("=");
-						lastslash = regpath.LastIndexOf("\\") + 1;
+						lastslash = (firsteq == -1 ? regpath : regpath.Substring(0, firsteq)).LastIndexOf("\\") + 1;
 						if(firsteq == -1)
 						{
 							rSubKey.SubKey = regpath;
@@ -289,7 +283,9 @@ namespace UltimateVK
 				
 					//delete associated folders of the reg/path
 					fnWriteToScanLog("Now deleting bad app folders of bad paths...");	
-					string strDelBadPath = fnFindNextBadAppLocation();
+					// A trailing backslash is dropped, so "C:\WINDOWS\" meets the system-folder guard
+					// below as "C:\WINDOWS".
+					string strDelBadPath = fnFindNextBadAppLocation().TrimEnd('\\');
 					oGlobals.g_iFoldersScanned++;
 					oGlobals.g_iFilesScanned++;
 					// A path with no backslash past index 0 is skipped, so bare names and root
@@ -385,6 +381,7 @@ namespace UltimateVK
 							catch (Exception eDel)
 							{
 								Console.WriteLine(eDel.ToString());
+								fnScanWriteToScanLog("Bad path could not be deleted: " + strDelBadPath + " " + eDel.ToString());
 							}
 						} // if(strDelBadPath...
 					} 
@@ -593,7 +590,7 @@ namespace UltimateVK
 					{
 						//Interior possible files
 						//now we want to record all these files interiorly, even if they are not "bad files"
-						string sPathDynamicDir = sPathEnd;
+						string sPathDynamicDir = sPathEnd.TrimEnd('\\');
 						//find out if the path has filenames at the end
 						int finddot =0;
 						finddot=sPathDynamicDir.IndexOf(".");
@@ -661,7 +658,6 @@ namespace UltimateVK
 
 									System.IO.Directory.Delete(sPathDynamicDir, true);
 									fnScanWriteToScanLog("Bad directory deleted: " + sPathDynamicDir);
-									oGlobals.g_iVirusesFoundAndKilled++;
 									oGlobals.g_iBadPathsFixed +=1;
 									fnUpdateStatistics();
 								}
@@ -722,7 +718,7 @@ namespace UltimateVK
 							int firsteq = 0;
 							int lastslash = 0;
 							firsteq = sScrubbedPath.IndexOf("=");
-							lastslash = sScrubbedPath.LastIndexOf("\\") + 1;
+							lastslash = (firsteq == -1 ? sScrubbedPath : sScrubbedPath.Substring(0, firsteq)).LastIndexOf("\\") + 1;
 							if(firsteq == -1)
 							{
 								rSubKey.SubKey = sScrubbedPath;
@@ -737,11 +733,6 @@ namespace UltimateVK
 								}
 								fnWriteToScanLog("Now deleting bad reg: " + rSubKey.SubKey);
 								deleted= rSubKey.DeleteSubKeyTree();
-								if(oGlobals.g_bFirstTimeRunning == true)
-								{
-									oGlobals.g_iVirusesFoundAndKilled+=1;
-									fnUpdateStatistics();
-								}
 								
 								if(sScrubbedPath.IndexOf("\"")>=0)
 								{
@@ -779,18 +770,12 @@ namespace UltimateVK
 									myMessage.ShowDialog();
 								}
 								// As in the process loop, the value name sits between the last
-								// backslash and the "=", and the data written keeps the "=".
+								// backslash before the "=" and the "=", and the data written keeps the "=".
 								deleted = rSubKey.Write(subpath, sScrubbedPath.Substring(firsteq, sScrubbedPath.Length-firsteq));
 								if(deleted == true)
 								{
 									char[] letType = "|".ToCharArray();
 									string[] parts = sScrubbedPath.ToString().Split(letType);
-									if(oGlobals.g_bFirstTimeRunning == true)
-									{
-										oGlobals.g_iRegistryEntriesFixed+=1;
-										oGlobals.g_iVirusesFoundAndKilled+=1;
-										fnUpdateStatistics();
-									}
 									try
 									{
 										// Only the text before the first "|" is passed to Read.
@@ -839,12 +824,12 @@ namespace UltimateVK
 				fnUpdateStatusBar("", "Scan Completed.");
 			}  // bIsComprehensive
 
-			// The grand total adds the per-category counts only on the first scan of the session.
-			// The flag is then cleared, so later scans leave these counters where the increments
-			// put them.
+			// The grand total adds the bad paths fixed only on the first scan of the session; closed
+			// processes and spyware were added as they were found. The flag is then cleared, so
+			// later scans leave these counters where the increments put them.
 			if(oGlobals.g_bFirstTimeRunning == true)
 			{
-				oGlobals.g_iVirusesFoundAndKilled = oGlobals.g_iVirusesFoundAndKilled + oGlobals.g_iBadPathsFixed + oGlobals.g_iSpyAdFoundAndTerminated + oGlobals.g_iSpywareCookiesScanned + oGlobals.g_iBadProcsFoundAndClosed;
+				oGlobals.g_iVirusesFoundAndKilled = oGlobals.g_iVirusesFoundAndKilled + oGlobals.g_iBadPathsFixed;
 				oGlobals.g_bFirstTimeRunning = false;
 			}
 
@@ -852,10 +837,11 @@ namespace UltimateVK
 			
 			if(oGlobals.g_bFightingForce)
 			{
+				FtpClient c = null;
 				try
 				{
 					fnScanWriteToScanLog("Fighting Force member now connecting to UVK FTP...");
-					FtpClient c = new FtpClient(oGlobals.g_strUVKIPAddress,"anonymous", "<ftp-password>");
+					c = new FtpClient(oGlobals.g_strUVKIPAddress,"anonymous", "<ftp-password>");
 					c.MyUVKGlobal = oGlobals;
 					c.Login();
 					fnWriteToScanLog("FTP: Logged In...");
@@ -895,11 +881,17 @@ namespace UltimateVK
                                     
 					MessageBox.Show("Failed FTP for Fighting Force sends. Please contact Northwind Labs at support@northwind.example to get updated patch for the following error: " + fttp.Message.ToString());
 					fnScanWriteToScanLog("Failed FTP..." + fttp.Message);
+					try { if (c != null) c.Close(); } catch (Exception) { }
 				}
 			}
 			fnUpdateStatusBar("", "Scan Completed.");
-			// The log must be closed before returning, or appended lines may stay unflushed.
-			oGlobals.g_swWriteLog.Close();
+			}
+			finally
+			{
+				// The log is closed on every path, or appended lines stay unflushed and the file
+				// stays open.
+				oGlobals.g_swWriteLog.Close();
+			}
 			UVKMessage myMessage1 = new UVKMessage();
 			myMessage1.MyMessage = "Scan Complete.";
 			myMessage1.ShowDialog();

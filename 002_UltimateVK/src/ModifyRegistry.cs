@@ -76,6 +76,10 @@ namespace UltimateVK
                     ShowErrorMessage(e, "Reading registry " + subKey.ToString().ToUpper());
                     return null;
                 }
+                finally
+                {
+                    sk1.Close();
+                }
             }
         }
 
@@ -137,6 +141,10 @@ namespace UltimateVK
                     return null;
                     
                 }
+                finally
+                {
+                    sk1.Close();
+                }
             }
 
         }
@@ -183,10 +191,9 @@ namespace UltimateVK
 
                         if (DataString.Length > 1 && (DataString[1].CompareTo("DWORD") == 0 || DataString[1].CompareTo("Binary") == 0))
                         {
-                            // DWORD and Binary are parsed as Int16, so values outside
-                            // -32768..32767 or non-numeric text throw and return false. The result
-                            // is stored as a DWORD either way.
-                            Value = (int)Convert.ToInt16(Value);
+                            // DWORD and Binary are parsed as Int32, so non-numeric text throws and
+                            // returns false. The result is stored as a DWORD either way.
+                            Value = Convert.ToInt32(Value);
                         }
 
 
@@ -199,6 +206,7 @@ namespace UltimateVK
                     RegistryKey sk1 = rk.CreateSubKey(subKey);
                     // Save the value
                     sk1.SetValue(KeyName.ToUpper(), Value);
+                    sk1.Close();
 
                     return true;
                 
@@ -223,9 +231,9 @@ namespace UltimateVK
             {
                 // Open subKey as writable
                 RegistryKey rk = baseRegistryKey;
-                // CreateSubKey creates the key if it is absent, so the null branch never runs in
-                // practice. Deleting a value that does not exist throws and returns false.
-                RegistryKey sk1 = rk.CreateSubKey(subKey);
+                // A key that is absent is left absent and counts as success. Deleting a value that
+                // does not exist throws and returns false.
+                RegistryKey sk1 = rk.OpenSubKey(subKey, true);
                 // If the RegistrySubKey doesn't exists -> (true)
                 if (sk1 == null)
                     return true;
@@ -325,7 +333,7 @@ namespace UltimateVK
                 RegistryKey sk1 = rk.OpenSubKey(subKey);
                 // If the RegistrySubKey doesn't exists -> (true)
                 if (sk1 != null)
-                    return sk1.SubKeyCount;
+                    using (sk1) return sk1.SubKeyCount;
                 else
                     return 0;
             }
@@ -351,7 +359,7 @@ namespace UltimateVK
                 RegistryKey sk1 = rk.OpenSubKey(subKey);
                 // If the RegistrySubKey doesn't exists -> (true)
                 if (sk1 != null)
-                    return sk1.ValueCount;
+                    using (sk1) return sk1.ValueCount;
                 else
                     return 0;
             }

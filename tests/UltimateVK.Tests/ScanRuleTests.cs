@@ -69,11 +69,13 @@ namespace UltimateVK.Tests
             reg.SubKey = @"SOFTWARE\UVKRuleTest";
             Assert.True(reg.Write("DisableTaskmgr", "=1|DWORD"));
             Assert.True(reg.Write("Start Page", "=about:blank"));
+            Assert.True(reg.Write("Large", "=40000|DWORD"));
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\UVKRuleTest"))
             {
                 Assert.Equal(RegistryValueKind.DWord, key.GetValueKind("DISABLETASKMGR"));
                 Assert.Equal(1, key.GetValue("DISABLETASKMGR"));
                 Assert.Equal("about:blank", key.GetValue("START PAGE"));
+                Assert.Equal(40000, key.GetValue("LARGE"));
             }
             Assert.False(reg.Write("Bad", "=x|DWORD"));
 

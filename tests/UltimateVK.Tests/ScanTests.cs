@@ -62,6 +62,65 @@ namespace UltimateVK.Tests
         }
 
         [Fact]
+        public void ScanRepairsValuesWhoseDataIsAPathAndSparesASystemFolderWithATrailingBackslash()
+        {
+            Fixture.FreshStart();
+            Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\UVKTestFix", false);
+            Directory.CreateDirectory("/tmp/uvkggg/system32");
+            Process sleeper = Fixture.StartSleeper("uvksleeper");
+            try
+            {
+                using (DialogAnswerer dialogs = new DialogAnswerer(DialogResult.OK))
+                {
+                    Form1 form = new Form1();
+                    form.Show();
+                    Registry.SetValue(SettingsKey, "ComprehensiveScan", "1");
+                    // The process loop takes the first record's value and folder, the comprehensive
+                    // pass both records' values and the folder again.
+                    File.WriteAllLines(Path.Combine(Fixture.AppPath, "msf/uvk.txt"), new[] {
+                        "<Antivirus>", "<Process Name>uvksleeper</Process Name>",
+                        @"<RegFix>HKEY_LOCAL_MACHINE\SOFTWARE\UVKTestFix\first=\tmp\bad\first.exe</RegFix>",
+                        @"<Location>\tmp\uvkggg\system32\</Location>", "</Antivirus>",
+                        "<Antivirus>", @"<RegFix>HKEY_LOCAL_MACHINE\SOFTWARE\UVKTestFix\second=\tmp\bad\second.exe</RegFix>", "</Antivirus>" });
+
+                    ((Button)Fixture.Get(form, "buttonXP1")).PerformClick();
+
+                    Assert.Equal("Scan Complete.", dialogs.Messages[dialogs.Messages.Count - 1]);
+                    using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\UVKTestFix"))
+                    {
+                        Assert.Equal(@"\tmp\bad\first.exe", key.GetValue("FIRST"));
+                        Assert.Equal(@"\tmp\bad\second.exe", key.GetValue("SECOND"));
+                    }
+                    Assert.True(Directory.Exists("/tmp/uvkggg/system32"));
+                    form.Close();
+                    form.Dispose();
+                }
+            }
+            finally
+            {
+                if (!sleeper.HasExited) sleeper.Kill();
+            }
+        }
+
+        [Fact]
+        public void ScanThatCannotReadItsDefinitionsStillWritesItsLog()
+        {
+            Fixture.FreshStart();
+            using (new DialogAnswerer(DialogResult.OK))
+            {
+                Form1 form = new Form1();
+                form.Show();
+                File.Delete(Path.Combine(Fixture.AppPath, "msf/uvk.txt"));
+
+                Assert.Throws<FileNotFoundException>(() => ((Button)Fixture.Get(form, "buttonXP1")).PerformClick());
+
+                Assert.Contains("***************NEW SCAN*****************", File.ReadAllText(Path.Combine(Fixture.AppPath, "msf/ultimatevklog.txt")));
+                form.Close();
+                form.Dispose();
+            }
+        }
+
+        [Fact]
         public void ScanOutlivesProcessesThatEndWhileItRuns()
         {
             Fixture.FreshStart();

@@ -25,6 +25,17 @@ namespace UltimateVK.Tests
                 foreach (string file in new[] { @"msf/uvk.txt", @"msf/popupblocklist.txt", @"msf/uss.txt", @"msf/ultimatevklog.txt", @"fsw/authapps.txt" })
                     Assert.True(File.Exists(Path.Combine(Fixture.AppPath, file)), file);
 
+                // Every line of the definitions file stands inside one record.
+                bool inRecord = false;
+                foreach (string line in File.ReadAllLines(Path.Combine(Fixture.AppPath, @"msf/uvk.txt")))
+                {
+                    bool opens = line == "<Antivirus>";
+                    Assert.True(line.StartsWith("<") && opens != inRecord, line);
+                    if (opens || line == "</Antivirus>") inRecord = opens;
+                    // Registry paths name real keys and the fixes undo the malware's settings.
+                    Assert.False(line.Contains("Current Version") || line.Contains("Explorer\"") || line.Contains("DisableTaskmgr=1"), line);
+                }
+
                 string[] blockList = File.ReadAllLines(Path.Combine(Fixture.AppPath, @"msf/popupblocklist.txt"));
                 ListBox lstPopups = (ListBox)Fixture.Get(form, "lstPopups");
                 Assert.Equal(blockList, new System.Collections.Generic.List<string>(System.Linq.Enumerable.Cast<string>(lstPopups.Items)));
