@@ -284,9 +284,8 @@ namespace UltimateVK
                 strTrade = strInStr.Substring(indx);
 
                 // 36 is the length of the Common Files prefix plus its trailing backslash, so the
-                // folder name that follows it is taken, up to the next backslash. If no backslash
-                // follows, Substring gets a negative length and throws.
-                strTrade = strTrade.Substring(36, strTrade.IndexOf("\\", 36) - 36);
+                // folder name that follows it is taken, up to the next backslash or the end.
+                strTrade = strTrade.Substring(36).Split('\\')[0];
             }
             // The plain Program Files (x86) prefix also matches Common Files paths, so the indx ==
             // -1 test keeps the folder name found above from being replaced.
@@ -297,12 +296,11 @@ namespace UltimateVK
                 strTrade = strInStr.Substring(indx2);
                 // 23 skips "C:\Program Files (x86)\", so "C:\Program Files (x86)\Foo\a.exe" yields
                 // "Foo".
-                strTrade = strTrade.Substring(23, strTrade.IndexOf("\\", 23) - 23);
+                strTrade = strTrade.Substring(23).Split('\\')[0];
             }
-            else
+            else if (indx == -1)
             {
-                // With a Common Files match, this branch still runs and replaces the name taken
-                // above with the text before the first space.
+                // Other paths are named by the text before the first space.
                 strTrade = strInStr;
 
                 int locofSp = strTrade.IndexOf(" ");
@@ -324,13 +322,13 @@ namespace UltimateVK
                 string tStrSubs2;
                 int tPost = 0;
 
-                StreamReader tStremReader = new StreamReader(oGlobals.g_strAppPath + @"\fsw\authapps.txt");
-
+                using (StreamReader tStremReader = new StreamReader(oGlobals.g_strAppPath + @"\fsw\authapps.txt"))
+                {
                 while ((tStrTemp = tStremReader.ReadLine()) != null)
                 {
-                    // A line with no colon gives tPost = 0, so Substring(0, -1) throws and stops
-                    // loading at that line.
+                    // A line with no colon is skipped.
                     tPost = tStrTemp.IndexOf(":") + 1;
+                    if (tPost == 0) continue;
                     tStrSubs = tStrTemp.Substring(0, tPost - 1);
                     tStrSubs2 = tStrTemp.Substring(tPost, tStrTemp.Length - tPost);
 
@@ -349,6 +347,7 @@ namespace UltimateVK
                 }
 
                 tStremReader.Close();
+                }
             }
             catch (Exception tX)
             {
@@ -380,8 +379,11 @@ namespace UltimateVK
                     }
                     tWriter.Close();
                 }
-                // The confirmation is shown and the dialog closes even when the text box was empty
-                // and nothing was written.
+                // With an empty text box nothing is written and the dialog stays open.
+                else
+                {
+                    return;
+                }
                 UVKMessage tMsg = new UVKMessage();
                 tMsg.MyMessage = textBox1.Text + " has been added to firewall watch list.";
                 tMsg.ShowDialog();
@@ -411,6 +413,7 @@ namespace UltimateVK
             {
                 //Iterate through the collection
                 int count = fwManager.LocalPolicy.CurrentProfile.AuthorizedApplications.Count;
+                g_arrStrInstalledApps = new string[count];
                 INetFwAuthorizedApplications allAuthApps = fwManager.LocalPolicy.CurrentProfile.AuthorizedApplications;
 
                 foreach (INetFwAuthorizedApplication aa in allAuthApps)
@@ -425,10 +428,9 @@ namespace UltimateVK
             }
             catch (Exception ex)
             {
-                // The message box is built but never shown, so a failure here leaves the list
-                // empty with no prompt.
                 UVKMessage tMsg = new UVKMessage();
                 tMsg.MyMessage = "Error in fnAddWindowsCurrentAuthorizedApps: " + ex.ToString();
+                tMsg.ShowDialog();
             }
         }
         private void AddEditAuthorizedApps_Load(object sender, EventArgs e)
@@ -446,10 +448,13 @@ namespace UltimateVK
                 string keyNameNoWow6432Node = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
 
 
-                // Only the current user's Uninstall key is read; OpenSubKey returns null if it is
-                // missing, and the foreach then throws into the outer catch.
-                using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(keyNameNoWow6432Node))
+                // Programs installed for all users are under the local machine's Uninstall key and
+                // per-user ones under the current user's; a hive without the key is skipped.
+                foreach (RegistryKey hive in new RegistryKey[] { Registry.LocalMachine, Registry.CurrentUser })
+                using (RegistryKey rk = hive.OpenSubKey(keyNameNoWow6432Node))
                 {
+                    if (rk == null) continue;
+                    Array.Resize(ref InstalledApplicationsArray, Math.Max(InstalledApplicationsArray.Length, nItemCount + rk.SubKeyCount));
                     foreach (string skName in rk.GetSubKeyNames())
                     {
                         RegistryKey sk = rk.OpenSubKey(skName);
@@ -507,7 +512,7 @@ namespace UltimateVK
                 if (indx >= 0)
                 {
                     strTemp = inStr.Substring(indx);
-                    strTemp = strTemp.Substring(36, strTemp.IndexOf("\\", 36) - 36);
+                    strTemp = strTemp.Substring(36).Split('\\')[0];
                     for (int iyu = 0; iyu < g_iInstalledAppsCount; iyu++)
                     {
                         // IndexOf > 0 ignores a match at position 0, but every firewall line
@@ -523,7 +528,7 @@ namespace UltimateVK
                 if (indx2 >= 0 && indx == -1)
                 {
                     strTemp = inStr.Substring(indx2);
-                    strTemp = strTemp.Substring(23, strTemp.IndexOf("\\", 23) - 23);
+                    strTemp = strTemp.Substring(23).Split('\\')[0];
                     for (int iyu = 0; iyu < g_iInstalledAppsCount; iyu++)
                     {
                         if (g_arrStrInstalledApps[iyu].IndexOf(strTemp) > 0)

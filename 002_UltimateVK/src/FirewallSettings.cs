@@ -533,8 +533,8 @@ namespace UltimateVK
 				string strDummy1, strDummy2;
 				int iEqualPosition = 0;
 
-				System.IO.StreamReader srCfgFile = new System.IO.StreamReader(g_strFirewallAppSettingsFile);
-				
+				using (System.IO.StreamReader srCfgFile = new System.IO.StreamReader(g_strFirewallAppSettingsFile))
+				{
 				// Each line is read as key=value, split at the first '='. Example:
 				// "SplashDelay=100" gives key "SplashDelay" and value "100".
 				while ((strLineReadFromFile = srCfgFile.ReadLine()) != null)
@@ -542,8 +542,8 @@ namespace UltimateVK
 					//Find the position of "="
 					iEqualPosition = strLineReadFromFile.IndexOf("=") + 1;
 					
-					// A line with no '=' gives a length of -1 here and throws. The catch below
-					// then ends the whole load, so later lines keep their previous values.
+					// A blank line or one with no '=' is skipped.
+					if (iEqualPosition == 0) continue;
 					strDummy1 = strLineReadFromFile.Substring(0,iEqualPosition - 1);
 					strDummy2 = strLineReadFromFile.Substring(iEqualPosition,strLineReadFromFile.Length - iEqualPosition);
 					
@@ -567,7 +567,7 @@ namespace UltimateVK
 				}
 				
 				srCfgFile.Close();
-				
+				}
 			}
 			catch(Exception ex)
 			{
@@ -617,6 +617,8 @@ namespace UltimateVK
 					g_bSplashOnStartup = true;
 					g_bCheckSum = true;
 					g_iSplashDelay = 100;
+					// The controls are set from these flags, because the apply run reads them back.
+					fnLoadChecks();
 
 					
 					// One Process object is reused, and each Start launches a new process with the
@@ -683,6 +685,7 @@ namespace UltimateVK
 			catch(Exception ex)
 			{
 				System.Console.WriteLine(ex.ToString());
+				if (g_swWriteLog != null) g_swWriteLog.Close();
 			}
 		}
 
@@ -861,7 +864,7 @@ namespace UltimateVK
 				}
 				catch(Exception ex)
 				{
-					ex.ToString();
+					System.Console.WriteLine("Error running IPSeccmd, btnApplySettings_Click: " + ex.ToString());
 				}
 				swAppFile.Close();
 			}

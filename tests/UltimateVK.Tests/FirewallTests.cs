@@ -75,6 +75,8 @@ namespace UltimateVK.Tests
             Assert.Equal(FactoryRules, File.ReadAllLines(FswFile("fswlog.txt")));
             // The apply run takes the mode from the radio buttons, none of which is checked here.
             Assert.Equal(6, File.ReadAllLines(FswFile("fswapp.txt")).Length);
+            // The factory defaults reach the controls that the apply run reads.
+            Assert.Contains("FirewallOn=1", File.ReadAllLines(FswFile("fswapp.txt")));
             string[] sent = Fixture.IPSecCommands(8);
             Assert.Equal(2, sent.Count(c => c == "-u"));
             foreach (string rule in FactoryRules)
@@ -151,6 +153,29 @@ namespace UltimateVK.Tests
             });
             Assert.Equal(new List<string> { rules[0], rules[2] }, left);
             Assert.Equal(new[] { "-w REG -p \"P1 Filter\" -o", "-w REG -p \"P3 Filter\" -o" }, Fixture.IPSecCommands(2).OrderBy(c => c));
+        }
+
+        [Fact]
+        public void AuthorizedAppsReadPastALineWithoutAColonAndMatchAFolderWithoutATrailingBackslash()
+        {
+            Fixture.FreshStart();
+            // The dialog creates the Windows firewall manager, which Mono lacks, so its parts are
+            // run on an instance that skips the constructor.
+            AddEditAuthorizedApps apps = (AddEditAuthorizedApps)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(AddEditAuthorizedApps));
+            System.Action<string, object> set = (name, value) =>
+                typeof(AddEditAuthorizedApps).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(apps, value);
+            set("oGlobals", new UVKGlobals());
+            set("g_arrStrAuthorizedApps", new string[100]);
+            set("g_arrStrAuthorizedPorts", new string[100]);
+            set("g_arrStrInstalledApps", new[] { @"Current:Foo,Image:C:\Program Files (x86)\Foo\foo.exe,IpVersion:2,RemoteAddress:*" });
+            set("g_iInstalledAppsCount", 1);
+            File.WriteAllLines(FswFile("authapps.txt"), new[] { "Apps:AImage:a.exe", "no colon", "Apps:BImage:b.exe", "Port:80" });
+
+            Fixture.Call(apps, "fnLoadAuthorizedApps");
+
+            Assert.Equal(2, Fixture.Get(apps, "g_iAuthorizedAppsCount"));
+            Assert.Equal(1, Fixture.Get(apps, "g_iAuthorizedPortsCount"));
+            Assert.True((bool)Fixture.Call(apps, "fnCheckIfValidAuthorizedApp", @"Foo,C:\Program Files (x86)\Foo"));
         }
 
         [Fact]
