@@ -203,10 +203,13 @@ namespace UltimateVK
             int idx;
             try
             {
-                System.IO.StreamReader reader = new System.IO.StreamReader(oGlobals.g_strAppPath + "\\fsw\\fswapp.txt");
+                using (System.IO.StreamReader reader = new System.IO.StreamReader(oGlobals.g_strAppPath + "\\fsw\\fswapp.txt"))
+                {
                 while ((line = reader.ReadLine()) != null)
                 {
                     idx = (line.IndexOf("=") + 1);
+                    // A blank line or one without "=" is skipped.
+                    if (idx == 0) continue;
                     first = line.Substring(0, idx - 1);
                     second = line.Substring(idx, line.Length - idx);
 
@@ -223,6 +226,7 @@ namespace UltimateVK
                     }
                 }
                 reader.Close();
+                }
             }
             catch (System.Exception ex)
             {
@@ -339,10 +343,11 @@ namespace UltimateVK
                         DialogResult o = m.ShowDialog();
                         if (o == DialogResult.OK)
                         {
+                            FtpClient ftp = null;
                             try
                             {
                                 fnWriteToScanLog("UVK user now connecting to UVK FTP...");
-                                FtpClient ftp = new FtpClient(oGlobals.g_strUVKIPAddress, "anonymous", "<FTP_PASSWORD>");
+                                ftp = new FtpClient(oGlobals.g_strUVKIPAddress, "anonymous", "<FTP_PASSWORD>");
                                 ftp.MyUVKGlobal = oGlobals;
                                 ftp.Login();
                                 fnWriteToScanLog("FTP: Logged In...");
@@ -375,6 +380,7 @@ namespace UltimateVK
                             {
                                 MessageBox.Show("Failed FTP for Latest AntiVirus definitions. Please contact Kelvin Forge at support@kelvinforge.example to get updated patch for the following error: " + ex.Message.ToString());
                                 fnWriteToScanLog("Failed FTP for Latest AntiVirus definitions..." + ex.Message.ToString());
+                                try { if (ftp != null) ftp.Close(); } catch (System.Exception) { }
                             }
                         }
                     }

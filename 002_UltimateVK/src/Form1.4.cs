@@ -30,6 +30,7 @@ namespace UltimateVK {
                   oRK = Registry.CurrentUser.OpenSubKey("Software\\Northwind Labs");
                   if (oRK != null) {
                    //do nothing, as the master key exists
+                   oRK.Close();
                 } else {
                    //create the master key
                    key = Registry.CurrentUser.CreateSubKey("Software\\Northwind Labs");
@@ -109,10 +110,10 @@ namespace UltimateVK {
         }
         
         public string fnGrabFileNameOnly(string strFullPathFileName) {
-            string strOnlyFileName = "";
+            string strOnlyFileName = strFullPathFileName;
             int iMatchingSlashIndex = strFullPathFileName.IndexOf(@"\",0);
             
-            if (iMatchingSlashIndex > 0) {
+            if (iMatchingSlashIndex >= 0) {
                 strOnlyFileName = strFullPathFileName.Substring(strFullPathFileName.LastIndexOf(@"\") + 1);
             }
             return strOnlyFileName;
@@ -171,8 +172,8 @@ namespace UltimateVK {
                               
                               try {
                                   if (!bProcCanBeClosed) {
-                                       proc.Close();
                                        proc.Kill();
+                                       proc.Close();
                                   }
                                   bTerminatedSuccess2 = true;
                               }
@@ -193,6 +194,7 @@ namespace UltimateVK {
                                     oProcess.StartInfo.Arguments = @"/F /pid " + iPid.ToString();
                                     oProcess.Start();
                                     oProcess.WaitForExit();
+                                    oProcess.Dispose();
                                    }
                                   bTerminatedSuccess2 = true;
                               } catch (System.Exception es2) {
@@ -201,7 +203,7 @@ namespace UltimateVK {
                                   fnWriteToScanLog("Terminate problem with Hard Kill for pid " + iPid.ToString() + ": " + es2.ToString());
                               }
                             
-                              if (bProcCanBeClosed && bTerminatedSuccess2) {
+                              if (bTerminatedSuccess2) {
                                     listBox1.Items.Remove(strLine);
                                     oGlobals.g_iBadProcsFoundAndClosed++;
                                     fnUpdateStatistics();
@@ -219,8 +221,8 @@ namespace UltimateVK {
                 }
                 
                 
-                     fnUpdateStatusBar("","Termination Completed.");
             }
+                fnUpdateStatusBar("","Termination Completed.");
 
             } catch (System.Exception ex) {
              Console.WriteLine("Error in fnTerminateProcess " + ex.ToString());
@@ -289,8 +291,8 @@ namespace UltimateVK {
                               
                               try {
                                   if (!bProcCanBeClosed) {
-                                       proc.Close();
                                        proc.Kill();
+                                       proc.Close();
                                   }
                                   bTerminatedSuccess2 = true;
                               }
@@ -311,6 +313,7 @@ namespace UltimateVK {
                                     oProcess.StartInfo.Arguments = @"/F /pid " + iPid.ToString();
                                     oProcess.Start();
                                     oProcess.WaitForExit();
+                                    oProcess.Dispose();
                                    }
                                   bTerminatedSuccess2 = true;
                               } catch (System.Exception es2) {
@@ -319,7 +322,7 @@ namespace UltimateVK {
                                   fnWriteToScanLog("Terminate problem with Hard Kill for pid " + iPid.ToString() + ": " + es2.ToString());
                               }
                             
-                              if (bProcCanBeClosed && bTerminatedSuccess2) {
+                              if (bTerminatedSuccess2) {
                                     listBox1.Items.Remove(strLine);
                                     oGlobals.g_iBadProcsFoundAndClosed++;
                                     fnUpdateStatistics();

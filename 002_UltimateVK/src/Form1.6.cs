@@ -146,8 +146,8 @@ namespace UltimateVK
                     if (strReturn.Length > 0)
                     {
                         fnWriteToScanLog("General Error in Spyware scan:" + strReturn);
-                        // Rethrown only after the report dialog closes; the outer catch just logs
-                        // it, so the user still sees "Spyware Cleared."
+                        // Rethrown only after the report dialog closes; the outer catch logs it
+                        // and tells the user.
                         throw new Exception(strReturn);
                     }
                 }
@@ -158,16 +158,19 @@ namespace UltimateVK
                     msg.MyMessage = "Spyware folder " + oGlobals.g_strSpywareFolder + " is not valid. Please set your Operating System first, in the Advanced Options menu (under Preferences).";
                     fnWriteToScanLog("Spyware folder " + oGlobals.g_strSpywareFolder + " is not valid. Please set your Operating System first, in the Advanced Options menu (under Preferences).");
                     msg.ShowDialog();
+                    return;
                 }
 
             }
             catch (Exception ex)
             {
                 fnWriteToScanLog("Error trying to delete files in btnZapSpyware: " + ex.ToString());
-
-
+                UVKMessage error = new UVKMessage();
+                error.MyMessage = "Spyware could not be cleared: " + ex.Message;
+                error.ShowDialog();
+                return;
             }
-            // Shown on every path, including an invalid folder or a caught error.
+            // Shown only when every file was read and deleted.
             UVKMessage final = new UVKMessage();
             final.MyMessage = "Spyware Cleared.";
             final.ShowDialog();
@@ -230,8 +233,7 @@ namespace UltimateVK
 
         /// <summary>
         /// The timer is stopped while the work runs so a slow tick cannot overlap the next one. If
-        /// anything throws, the empty catch skips EnableTimer and the timer stays off until a
-        /// strength option restarts it.
+        /// anything throws, the error is logged and the timer is started again.
         /// </summary>
         private void OnTimerKillPopup(object sender, EventArgs e)
         {
@@ -251,8 +253,10 @@ namespace UltimateVK
                 fnUpdateSystemSpeedAndMem();
                 EnableTimer();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                fnWriteToScanLog("Error in OnTimerKillPopup: " + ex.ToString());
+                EnableTimer();
             }
 
         }

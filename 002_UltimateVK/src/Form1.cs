@@ -251,6 +251,7 @@ namespace UltimateVK
 				}
 				else
 				{
+					regkey.Close();
 					oGlobals.fnLoadAppSettings();
 				}
 			}
@@ -406,6 +407,7 @@ namespace UltimateVK
 				string strSafeServiceName = ( serviceName ?? "" ).Replace( "\"", "" );
 				proc.StartInfo.Arguments = "stop \"" + strSafeServiceName + "\"";
 				proc.Start();
+				proc.Dispose();
 			}
 			catch(System.Exception err)
 			{
@@ -453,6 +455,7 @@ namespace UltimateVK
 				
 				if ( regFormer1 != null )
 				{
+					regFormer1.Close();
 				}
 				else
 				{

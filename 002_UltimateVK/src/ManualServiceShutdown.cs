@@ -98,10 +98,10 @@ namespace UltimateVK
             if (service == null)
                 return;
 
-            // WaitForStatus is given no timeout, so this call blocks until the service reports
-            // Running.
+            // The service is given 30 seconds to report Running; past that WaitForStatus throws a
+            // TimeoutException to the caller.
             service.Start();
-            service.WaitForStatus(ServiceControllerStatus.Running);
+            service.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
         }
 
         /// <summary>
@@ -110,33 +110,39 @@ namespace UltimateVK
         /// <param name="serviceName">The name of the service that we are going to stop.</param>
         public static void StopService(string serviceName)
         {
-            // Stopping goes through the sc tool in a separate process that is not awaited, so this
-            // returns before the service has stopped and its exit code is never read.
-            var process = new Process();
-            process.EnableRaisingEvents = false;
-            process.StartInfo.FileName = "sc";
-            // The name is wrapped in quotes so names with spaces reach sc as one argument.
-            process.StartInfo.Arguments = "stop \"" + serviceName + "\"";
-            process.Start();
+            // Stopping goes through the sc tool. A stop that sc refuses throws, and an accepted one
+            // is given 30 seconds to reach Stopped before WaitForStatus throws.
+            using (var process = new Process())
+            {
+                process.EnableRaisingEvents = false;
+                process.StartInfo.FileName = "sc";
+                // The name is wrapped in quotes so names with spaces reach sc as one argument.
+                process.StartInfo.Arguments = "stop \"" + serviceName + "\"";
+                process.Start();
+                process.WaitForExit();
+                if (process.ExitCode != 0)
+                    throw new InvalidOperationException("sc stop " + serviceName + " failed with exit code " + process.ExitCode + ".");
+            }
+            var service = GetService(serviceName);
+            if (service != null)
+                service.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
         }
         private void button1_Click(object sender, EventArgs e)
         {
             int tSelectedIndex = 0;
             tSelectedIndex = listBox1.SelectedIndex;
+            // Nothing is done while no service is selected.
+            if (tSelectedIndex < 0)
+                return;
             string tStrService = "";
-            // SelectedItem is null when nothing is selected, so this line throws before the try
-            // block can catch it.
             tStrService = listBox1.SelectedItem.ToString();
             try
             {
                 StopService(tStrService);
                 UVKMessage tMsg = new UVKMessage();
-                // The message is shown right after sc is launched, not after the stop is
-                // confirmed.
+                // The message is shown once the service has stopped.
                 tMsg.MyMessage = tStrService + " was shut down successfully.";
                 tMsg.ShowDialog();
-                // Refreshing straight away may still list the service if it has not finished
-                // stopping.
                 fnRefreshList();
                 
             }

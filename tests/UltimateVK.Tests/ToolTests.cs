@@ -65,7 +65,8 @@ namespace UltimateVK.Tests
             {
                 Form1 form = StartedForm("/tmp/uvk-no-such-folder");
                 ((ToolStripMenuItem)Fixture.Get(form, "whatIsCausingMyToolStripMenuItem")).PerformClick();
-                Assert.StartsWith("Spyware folder /tmp/uvk-no-such-folder is not valid.", dialogs.Messages[dialogs.Messages.Count - 2]);
+                Assert.StartsWith("Spyware folder /tmp/uvk-no-such-folder is not valid.", dialogs.Messages.Last());
+                Assert.DoesNotContain("Spyware Cleared.", dialogs.Messages);
                 Assert.DoesNotContain("SpywareSourceLog", dialogs.Titles);
                 form.Close();
                 form.Dispose();
