@@ -18,7 +18,7 @@ namespace UltimateVK
 		/// enabled, then the comprehensive definition pass if enabled, then the optional FTP
 		/// upload. Counters are reset first, and the log is opened here and closed at the end.
 		/// </summary>
-		private void button1_Click(object sender, System.EventArgs e)
+		private void btnXPScan_Click(object sender, System.EventArgs e)
 		{
 			pictureBox1.Image = Image.FromFile(Path.Combine(oGlobals.g_strAppPath, "scanimage.gif"));
 
@@ -86,9 +86,8 @@ namespace UltimateVK
 			FileInfo f = new FileInfo(oGlobals.g_strUVKSpwa);
 			if(oGlobals.g_bScanForSpyware)
 			{
-				// Integer division already truncates, so Math.Floor changes nothing here. The size
-				// is read even when spyware scanning is off, so the file must exist.
-				Iprogressbarmax+= (int)Math.Floor((double)(Convert.ToInt32(f.Length)/50));
+				// The size is read even when spyware scanning is off, so the file must exist.
+				Iprogressbarmax+= Convert.ToInt32(f.Length)/50;
 			}
 			
 			if(oGlobals.g_bIsComprehensive == true)
@@ -96,7 +95,7 @@ namespace UltimateVK
 				FileInfo fi = new FileInfo(oGlobals.g_strCfgFilePath);
 				try
 				{
-					Iprogressbarmax+= (int)Math.Floor((double)(Convert.ToInt32(fi.Length)/47));
+					Iprogressbarmax+= Convert.ToInt32(fi.Length)/47;
 				}
 				catch(Exception prge)
 				{
@@ -113,15 +112,15 @@ namespace UltimateVK
 				oGlobals.g_iFilesScanned++;
 				fnUpdateStatistics();
 				
-				fnUpdateStatusBar("Now scanning Operating System processes...",proc.ProcessName.ToString());
-				fnWriteToScanLog("Now scanning Operating System processes..." + proc.ProcessName.ToString());
-				if(proc.ProcessName.ToString().CompareTo("YPager") ==0 || proc.ProcessName.ToString().CompareTo("IEXPLORE") == 0 || proc.ProcessName.ToString().CompareTo("notepad") == 0)
-					listBox1.Items.Add(proc.ProcessName.ToString());
+				fnUpdateStatusBar("Now scanning Operating System processes...",proc.ProcessName);
+				fnWriteToScanLog("Now scanning Operating System processes..." + proc.ProcessName);
+				if(proc.ProcessName.CompareTo("YPager") ==0 || proc.ProcessName.CompareTo("IEXPLORE") == 0 || proc.ProcessName.CompareTo("notepad") == 0)
+					listBox1.Items.Add(proc.ProcessName);
 
 				//Gotta test to see if a .exe is running as a Process, ie. Spybot.exe
 				string proc_name = ""; 
 				string proc_new_name = "";
-				proc_name = proc.ProcessName.ToString();
+				proc_name = proc.ProcessName;
 				bool bExeChecked = false;
 			
 				//Test for process exe name
@@ -141,9 +140,9 @@ namespace UltimateVK
 				}
 				if(!bExeChecked)
 				{
-					bFoundProcess = fnFindBadProcessInArray(proc.ProcessName.ToString());
+					bFoundProcess = fnFindBadProcessInArray(proc.ProcessName);
 					if(!bFoundProcess)
-						bFoundProcess = fnFindBadProcessInArray(proc.ProcessName.ToString()+ ".exe");
+						bFoundProcess = fnFindBadProcessInArray(proc.ProcessName+ ".exe");
 				}
 			
 	 			if(bFoundProcess == true)
@@ -153,10 +152,10 @@ namespace UltimateVK
 					if(oGlobals.g_bDisplayPromptOnScan == true)
 					{
 						UVKMessage myMessage = new UVKMessage();
-						myMessage.MyMessage = "Found one: " + proc.ProcessName.ToString() +  " Now closing...";
+						myMessage.MyMessage = "Found one: " + proc.ProcessName +  " Now closing...";
 						myMessage.ShowDialog();
 					}
-					fnScanWriteToScanLog("Found proc badregandpath: " + proc.ProcessName.ToString() + " Now closing...");
+					fnScanWriteToScanLog("Found proc badregandpath: " + proc.ProcessName + " Now closing...");
 					// CloseMainWindow returns false for processes without a main window. The Close
 					// call below releases this component's handle and does not end the process, so
 					// only a successful CloseMainWindow is counted.
@@ -219,15 +218,15 @@ namespace UltimateVK
 								UVKMessage myMessage = new UVKMessage();
 								myMessage.MyMessage = rSubKey.SubKey;
 								myMessage.ShowDialog();
-								fnScanWriteToScanLog("RegKey to close: " + rSubKey.SubKey.ToString());
+								fnScanWriteToScanLog("RegKey to close: " + rSubKey.SubKey);
 							}
-							bool deleted1= rSubKey.DeleteSubKeyTree();
+							bool deleted= rSubKey.DeleteSubKeyTree();
 							if(regpath.IndexOf("\"")>=0)
 							{
 							
 								rSubKey.SubKey = regpath.Replace("\"","");
-								bool deleted6= rSubKey.DeleteSubKeyValue();
-								bool deleted5= rSubKey.DeleteKey(regpath);
+								rSubKey.DeleteSubKeyValue();
+								rSubKey.DeleteKey(regpath);
 							}
 							fnScanWriteToScanLog("Registry Subkey Deleted: " + regpath);
 						
@@ -237,7 +236,7 @@ namespace UltimateVK
 								fnUpdateStatistics();
 							}
 						
-							if(deleted1 == true)
+							if(deleted == true)
 							{
 								if (rSubKey.Read(regpath)?.Length > 0)
 								{           
@@ -263,9 +262,9 @@ namespace UltimateVK
 								myMessage.ShowDialog();
 								fnWriteToScanLog("Found bad reg path: " + regpath);
 							}
-							bool deleted = rSubKey.Write(subpath, regpath.Substring(firsteq, regpath.Length- firsteq));
+							bool written = rSubKey.Write(subpath, regpath.Substring(firsteq, regpath.Length- firsteq));
 							fnScanWriteToScanLog("Registry Subkey Fix: " + subpath + " to " + regpath);
-							if(deleted == true)
+							if(written == true)
 							{
 								if (rSubKey.Read(regpath).Length > 0)
 								{           
@@ -301,8 +300,6 @@ namespace UltimateVK
 							try
 							{
 						
-								int findit =0;
-								findit =strDelBadPath.IndexOf(".");
 								// A path containing a "." past index 0 is treated as a single
 								// file, and a path without one as a folder to delete recursively.
 								if(strDelBadPath.IndexOf(".") > 0)
@@ -399,7 +396,7 @@ namespace UltimateVK
 			{
 				fnUpdateStatusBar("Now Scanning for ", "Spyware...");
 				fnScanWriteToScanLog("Now Scanning for Spyware");
-				System.IO.StreamReader VirusDefs = new System.IO.StreamReader(oGlobals.g_strUVKSpwa);
+				System.IO.StreamReader srSpywareDefs = new System.IO.StreamReader(oGlobals.g_strUVKSpwa);
 				
 				string sSPYPath = Environment.GetFolderPath(Environment.SpecialFolder.Cookies);
 						
@@ -413,15 +410,15 @@ namespace UltimateVK
 						sSPYPath = oGlobals.g_strSpywareFolder;
 					}
 				}
-				string virus_linez; 
+				string spyware_line; 
 				string sIndFile="";
-				ArrayList l1List = new ArrayList();
+				ArrayList arrSpywareLines = new ArrayList();
 				char[] tok = "*".ToCharArray();
 				try
 				{
-					while((virus_linez = VirusDefs.ReadLine()) != null)
+					while((spyware_line = srSpywareDefs.ReadLine()) != null)
 					{
-						l1List.Add(virus_linez);
+						arrSpywareLines.Add(spyware_line);
 						iGetProcsFrequency++;
 					}
 				}
@@ -430,18 +427,18 @@ namespace UltimateVK
 					Console.WriteLine(re.ToString());
 					fnScanWriteToScanLog(re.ToString());
 				}
-				VirusDefs.Close();
+				srSpywareDefs.Close();
 				try
 				{
-				if(l1List.Count >0)
+				if(arrSpywareLines.Count >0)
 				{
-					for(int i=0;i<l1List.Count;i++)
+					for(int i=0;i<arrSpywareLines.Count;i++)
 					{
 						oGlobals.g_iProcessesScanned++;
 						progressBar1.Increment(1);
 						fnUpdateStatistics();
 						this.Refresh();
-						sIndFile=l1List[i].ToString();
+						sIndFile=arrSpywareLines[i].ToString();
 
 						//only wildcard entries are searched for
 						string[] sParts = sIndFile.Split(tok);
@@ -738,8 +735,8 @@ namespace UltimateVK
 								{
 									//use the subkeyvalue
 									rSubKey.SubKey = sScrubbedPath.Replace("\"","");
-									bool deleted2= rSubKey.DeleteSubKeyValue();
-									bool deleted3= rSubKey.DeleteKey(sScrubbedPath);
+									rSubKey.DeleteSubKeyValue();
+									rSubKey.DeleteKey(sScrubbedPath);
 								}
 
 								if(deleted == true)
@@ -751,7 +748,7 @@ namespace UltimateVK
 											oGlobals.g_iRegistryEntriesFixed+=1;
 										}
 									}
-									catch(Exception createdkey)
+									catch(Exception)
 									{
 									}
 								}
@@ -774,8 +771,7 @@ namespace UltimateVK
 								deleted = rSubKey.Write(subpath, sScrubbedPath.Substring(firsteq, sScrubbedPath.Length-firsteq));
 								if(deleted == true)
 								{
-									char[] letType = "|".ToCharArray();
-									string[] parts = sScrubbedPath.ToString().Split(letType);
+									string[] parts = sScrubbedPath.Split('|');
 									try
 									{
 										// Only the text before the first "|" is passed to Read.
@@ -784,7 +780,7 @@ namespace UltimateVK
 											oGlobals.g_iRegistryEntriesFixed+=1;
 										}
 									}
-									catch(Exception createdkey)
+									catch(Exception)
 									{
 									}
 								}
@@ -879,7 +875,7 @@ namespace UltimateVK
 				catch(Exception fttp)
 				{
                                     
-					MessageBox.Show("Failed FTP for Fighting Force sends. Please contact Northwind Labs at support@northwind.example to get updated patch for the following error: " + fttp.Message.ToString());
+					MessageBox.Show("Failed FTP for Fighting Force sends. Please contact Northwind Labs at support@northwind.example to get updated patch for the following error: " + fttp.Message);
 					fnScanWriteToScanLog("Failed FTP..." + fttp.Message);
 					try { if (c != null) c.Close(); } catch (Exception) { }
 				}
@@ -917,7 +913,6 @@ namespace UltimateVK
 			int highindex = 0;
 			bool bInAntiVirus = false;
 			bool bInPath = false;
-			string sReturnPath = "";
 
 			for(int i=iStartPos;i<iFinalPos;i++)
 			{
@@ -960,8 +955,7 @@ namespace UltimateVK
 				}
 			}
 			
-			sReturnPath = sPathEnd;
-			return sReturnPath;
+			return sPathEnd;
 		}
 		/// <summary>
 		/// Works like fnFindNextBadAppLocation but for &lt;RegLocation&gt;, &lt;RegFix&gt; and
@@ -979,7 +973,6 @@ namespace UltimateVK
 			int highindex = 0;
 			bool bInAntiVirus = false;
 			bool bInPath = false;
-			string sReturnPath = "";
 
 			for(int i=iStartPos;i<iFinalPos;i++)
 			{
@@ -1014,8 +1007,7 @@ namespace UltimateVK
 				}
 				  
 			}
-			sReturnPath = sPathEnd;
-			return sReturnPath;
+			return sPathEnd;
 		}
 
 		/// <summary>
@@ -1031,7 +1023,7 @@ namespace UltimateVK
 			string sPathEnd = "";
 			int lowindex = 0;
 			int highindex = 0;
-			bool bInPath = false;
+			bool bFound = false;
 		
 			for(int i=0;i<iFinalPos;i++)
 			{
@@ -1059,7 +1051,7 @@ namespace UltimateVK
 					// so the compare uses that earlier text.
 					if(inStrBadProcess.CompareTo(sPathEnd) == 0)
 					{
-						bInPath = true;
+						bFound = true;
 						oGlobals.g_iUVKFilePos = i;
 						break; 
 						//zoom, we found it
@@ -1067,7 +1059,7 @@ namespace UltimateVK
 				}
 				  
 			}
-			return bInPath;
+			return bFound;
 		}
 
 

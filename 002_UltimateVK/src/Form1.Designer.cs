@@ -36,7 +36,7 @@ namespace UltimateVK
 			this.label13 = new System.Windows.Forms.Label();
 			this.txtFilesScanned = new System.Windows.Forms.TextBox();
 			this.label16 = new System.Windows.Forms.Label();
-			this.buttonXP1 = new PinkieControls.ButtonXP();
+			this.btnXPScan = new PinkieControls.ButtonXP();
 			this.btnZapSpyware = new PinkieControls.ButtonXP();
 			this.btnUSS = new PinkieControls.ButtonXP();
 			this.btnFirewallSettings = new PinkieControls.ButtonXP();
@@ -114,7 +114,7 @@ namespace UltimateVK
 			// 
 			this.startVirusScanToolStripMenuItem.Name = "startVirusScanToolStripMenuItem";
 			this.startVirusScanToolStripMenuItem.Text = "Start &Virus Scan";
-			this.startVirusScanToolStripMenuItem.Click += new System.EventHandler(this.button1_Click);
+			this.startVirusScanToolStripMenuItem.Click += new System.EventHandler(this.btnXPScan_Click);
 			// 
 			// whatIsCausingMyToolStripMenuItem
 			// 
@@ -194,18 +194,18 @@ namespace UltimateVK
 			this.purchaseUVKFullNonTrialVersionToolStripMenuItem.Text = "&Purchase UVK Full Non-Trial Version";
 			this.purchaseUVKFullNonTrialVersionToolStripMenuItem.Click += new System.EventHandler(this.purchaseUVKFullNonTrialVersionToolStripMenuItem_Click);
 			// 
-			// buttonXP1
+			// btnXPScan
 			// 
-			this.buttonXP1.DefaultScheme = true;
-			this.buttonXP1.DialogResult = System.Windows.Forms.DialogResult.None;
-			this.buttonXP1.Hint = "";
-			this.buttonXP1.Location = new System.Drawing.Point(16, 40);
-			this.buttonXP1.Name = "buttonXP1";
-			this.buttonXP1.Scheme = PinkieControls.ButtonXP.Schemes.Blue;
-			this.buttonXP1.Size = new System.Drawing.Size(128, 23);
-			this.buttonXP1.TabIndex = 1;
-			this.buttonXP1.Text = "&Scan";
-			this.buttonXP1.Click += new System.EventHandler(this.button1_Click);
+			this.btnXPScan.DefaultScheme = true;
+			this.btnXPScan.DialogResult = System.Windows.Forms.DialogResult.None;
+			this.btnXPScan.Hint = "";
+			this.btnXPScan.Location = new System.Drawing.Point(16, 40);
+			this.btnXPScan.Name = "btnXPScan";
+			this.btnXPScan.Scheme = PinkieControls.ButtonXP.Schemes.Blue;
+			this.btnXPScan.Size = new System.Drawing.Size(128, 23);
+			this.btnXPScan.TabIndex = 1;
+			this.btnXPScan.Text = "&Scan";
+			this.btnXPScan.Click += new System.EventHandler(this.btnXPScan_Click);
 			// 
 			// btnZapSpyware
 			// 
@@ -728,7 +728,7 @@ namespace UltimateVK
 			this.Controls.Add(this.listBox1);
 			this.Controls.Add(this.label2);
 			this.Controls.Add(this.panel1);
-			this.Controls.Add(this.buttonXP1);
+			this.Controls.Add(this.btnXPScan);
 			this.Controls.Add(this.btnZapSpyware);
 			this.Controls.Add(this.btnUSS);
 			this.Controls.Add(this.btnFirewallSettings);

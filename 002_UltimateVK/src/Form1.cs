@@ -86,7 +86,7 @@ namespace UltimateVK
 		private System.Windows.Forms.MenuItem menuItem18;
 		private System.Windows.Forms.Label label13;
 		private System.Windows.Forms.TextBox txtWormsFound;
-		private PinkieControls.ButtonXP buttonXP1;
+		private PinkieControls.ButtonXP btnXPScan;
 		private PinkieControls.ButtonXP buttonXPPotentialHoles;
 		private PinkieControls.ButtonXP btnXPReportVirus;
 		private PinkieControls.ButtonXP btnXPAddApp;

@@ -79,7 +79,7 @@ namespace UltimateVK.Tests
                 Assert.Equal(before + 1, new UVKGlobals().fnCountNumAntivirusDefinitionsInFile(defs));
 
                 System.Diagnostics.Process sleeper = Fixture.StartSleeper("uvksleeper");
-                ((Button)Fixture.Get(form, "buttonXP1")).PerformClick();
+                ((Button)Fixture.Get(form, "btnXPScan")).PerformClick();
                 Assert.True(sleeper.WaitForExit(5000));
                 Assert.Contains("Found proc badregandpath: uvksleeper", File.ReadAllText(Path.Combine(Fixture.AppPath, "msf/ultimatevklog.txt")));
                 Assert.Equal("Scan Complete.", dialogs.Messages[dialogs.Messages.Count - 1]);
@@ -106,7 +106,7 @@ namespace UltimateVK.Tests
                 File.WriteAllLines(Path.Combine(Fixture.AppPath, "msf/uvk.txt"), new[] {
                     "<Antivirus>", @"<Location>\tmp\uvkg\system32</Location>", @"<Location>\tmp\uvkg\stale</Location>", "</Antivirus>" });
 
-                ((Button)Fixture.Get(form, "buttonXP1")).PerformClick();
+                ((Button)Fixture.Get(form, "btnXPScan")).PerformClick();
 
                 Assert.True(Directory.Exists("/tmp/uvkg/system32"));
                 Assert.False(Directory.Exists("/tmp/uvkg/stale"));

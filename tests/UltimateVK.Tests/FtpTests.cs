@@ -111,7 +111,7 @@ namespace UltimateVK.Tests
                 Assert.DoesNotContain(dialogs.Messages, m => m.StartsWith("Download Complete."));
                 Assert.Equal(lastUsed, Registry.GetValue(SettingsKey, "lastused", null));
 
-                Button scan = (Button)Fixture.Get(form, "buttonXP1");
+                Button scan = (Button)Fixture.Get(form, "btnXPScan");
                 scan.PerformClick();
                 Assert.Contains("Failed FTP...", File.ReadAllText(Msf("ultimatevklog.txt")));
                 Assert.Equal("Scan Complete.", dialogs.Messages.Last());

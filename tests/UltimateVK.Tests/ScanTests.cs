@@ -38,7 +38,7 @@ namespace UltimateVK.Tests
                         @"<Location>\tmp\uvkscan\badapp</Location>", "</Antivirus>" });
                     File.WriteAllLines(Path.Combine(Fixture.AppPath, "msf/ultimatespwa.txt"), new[] { "*.ads" });
 
-                    ((Button)Fixture.Get(form, "buttonXP1")).PerformClick();
+                    ((Button)Fixture.Get(form, "btnXPScan")).PerformClick();
 
                     Assert.Equal("Scan Complete.", dialogs.Messages[dialogs.Messages.Count - 1]);
                     Assert.Null(Registry.CurrentUser.OpenSubKey(@"SOFTWARE\UVKTestBad"));
@@ -83,7 +83,7 @@ namespace UltimateVK.Tests
                         @"<Location>\tmp\uvkggg\system32\</Location>", "</Antivirus>",
                         "<Antivirus>", @"<RegFix>HKEY_LOCAL_MACHINE\SOFTWARE\UVKTestFix\second=\tmp\bad\second.exe</RegFix>", "</Antivirus>" });
 
-                    ((Button)Fixture.Get(form, "buttonXP1")).PerformClick();
+                    ((Button)Fixture.Get(form, "btnXPScan")).PerformClick();
 
                     Assert.Equal("Scan Complete.", dialogs.Messages[dialogs.Messages.Count - 1]);
                     using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\UVKTestFix"))
@@ -112,7 +112,7 @@ namespace UltimateVK.Tests
                 form.Show();
                 File.Delete(Path.Combine(Fixture.AppPath, "msf/uvk.txt"));
 
-                Assert.Throws<FileNotFoundException>(() => ((Button)Fixture.Get(form, "buttonXP1")).PerformClick());
+                Assert.Throws<FileNotFoundException>(() => ((Button)Fixture.Get(form, "btnXPScan")).PerformClick());
 
                 Assert.Contains("***************NEW SCAN*****************", File.ReadAllText(Path.Combine(Fixture.AppPath, "msf/ultimatevklog.txt")));
                 form.Close();
@@ -140,7 +140,7 @@ namespace UltimateVK.Tests
                     churn.Start();
                     Thread.Sleep(100);
 
-                    ((Button)Fixture.Get(form, "buttonXP1")).PerformClick();
+                    ((Button)Fixture.Get(form, "btnXPScan")).PerformClick();
 
                     Assert.Equal("Scan Complete.", dialogs.Messages[dialogs.Messages.Count - 1]);
                     Assert.True(sleeper.WaitForExit(5000));
