@@ -76,7 +76,7 @@ namespace UltimateVK
             set
             {
                 m_nInterval = value;
-                m_Timer2.Interval = m_nInterval;
+                timerPopupKiller.Interval = m_nInterval;
             }
         }
         private void fnReloadOptionalApps()
@@ -84,13 +84,13 @@ namespace UltimateVK
             string strProcess = "";
             try
             {
-                listBox1.Items.Clear();
+                lstOptionalApps.Items.Clear();
                 Process[] arrProcess = Process.GetProcesses();
                 foreach (Process p in arrProcess)
                 {
                     if (p.HasExited) continue;
-                    fnUpdateStatusBar("Now updating Optional Apps...", p.ProcessName.ToString());
-                    strProcess = p.ProcessName.ToString().ToLower();
+                    fnUpdateStatusBar("Now updating Optional Apps...", p.ProcessName);
+                    strProcess = p.ProcessName.ToLower();
                    
                     if (strProcess.CompareTo("wifisvc") == 0 || strProcess.CompareTo("svchost") == 0 || strProcess.CompareTo("csrss") == 0 ||
                         strProcess.CompareTo("msvsmon") == 0 || strProcess.CompareTo("vcsexpress") == 0 || strProcess.CompareTo("spoolsv") == 0 ||
@@ -104,11 +104,11 @@ namespace UltimateVK
                     }
                     else
                     {
-                        if (p.MainWindowTitle.ToString().Length > 0)
+                        if (p.MainWindowTitle.Length > 0)
                         {
-                            strProcess = p.ProcessName.ToString() + "," + p.MainWindowTitle.ToString();
+                            strProcess = p.ProcessName + "," + p.MainWindowTitle;
                         }
-                        listBox1.Items.Add(strProcess);
+                        lstOptionalApps.Items.Add(strProcess);
                     }
                 }
             }
@@ -148,7 +148,7 @@ namespace UltimateVK
                 System.IO.StreamReader reader = new System.IO.StreamReader(oGlobals.g_strAppPath + "\\msf\\uvp.txt");
                 while ((lineIP = reader.ReadLine()) != null)
                 {
-                    oGlobals.g_strUVKIPAddress = System.Convert.ToString(lineIP).Trim();
+                    oGlobals.g_strUVKIPAddress = lineIP.Trim();
                 }
                 reader.Close();
             }
@@ -340,8 +340,8 @@ namespace UltimateVK
                     {
                         UVKMessage m = new UVKMessage();
                         m.MyMessage = "Your UVK Antivirus Definition file is old by " + System.Convert.ToString(iDayDifference) + " days. Would you like to recieve the latest antivirus definition files updated to the system for up-to-date protection?";
-                        DialogResult o = m.ShowDialog();
-                        if (o == DialogResult.OK)
+                        DialogResult drAnswer = m.ShowDialog();
+                        if (drAnswer == DialogResult.OK)
                         {
                             FtpClient ftp = null;
                             try
@@ -378,8 +378,8 @@ namespace UltimateVK
                             }
                             catch (System.Exception ex)
                             {
-                                MessageBox.Show("Failed FTP for Latest AntiVirus definitions. Please contact Kelvin Forge at support@kelvinforge.example to get updated patch for the following error: " + ex.Message.ToString());
-                                fnWriteToScanLog("Failed FTP for Latest AntiVirus definitions..." + ex.Message.ToString());
+                                MessageBox.Show("Failed FTP for Latest AntiVirus definitions. Please contact Kelvin Forge at support@kelvinforge.example to get updated patch for the following error: " + ex.Message);
+                                fnWriteToScanLog("Failed FTP for Latest AntiVirus definitions..." + ex.Message);
                                 try { if (ftp != null) ftp.Close(); } catch (System.Exception) { }
                             }
                         }

@@ -138,7 +138,7 @@ namespace UltimateVK {
                         if (proc.HasExited) continue;
                         string strNm = "";
                         string strTrimmedNm = "";
-                        strNm = proc.ProcessName.ToString();
+                        strNm = proc.ProcessName;
                              strTrimmedNm = strNm;
                              if (strNm.IndexOf(".exe") > 0) {
                                
@@ -162,12 +162,12 @@ namespace UltimateVK {
                     {
                       
                         bool bProcCanBeClosed = false;
-                        bool bTerminatedSuccess2 = false;
+                        bool bTerminatedSuccess = false;
                         
                               
                               iPid = proc.Id;
                               
-                              fnWriteToScanLog("Now Closing App: " + proc.ProcessName.ToString());
+                              fnWriteToScanLog("Now Closing App: " + proc.ProcessName);
                               bProcCanBeClosed = proc.CloseMainWindow();
                               
                               try {
@@ -175,10 +175,10 @@ namespace UltimateVK {
                                        proc.Kill();
                                        proc.Close();
                                   }
-                                  bTerminatedSuccess2 = true;
+                                  bTerminatedSuccess = true;
                               }
                               catch (System.Exception es3) {
-                                 bTerminatedSuccess2 = false;
+                                 bTerminatedSuccess = false;
                                  System.Console.WriteLine(es3.ToString());
                                  fnWriteToScanLog("Terminate problem: " + iPid.ToString() + " " + es3.ToString());
                               }
@@ -196,15 +196,15 @@ namespace UltimateVK {
                                     oProcess.WaitForExit();
                                     oProcess.Dispose();
                                    }
-                                  bTerminatedSuccess2 = true;
+                                  bTerminatedSuccess = true;
                               } catch (System.Exception es2) {
-                                  bTerminatedSuccess2 = false;
+                                  bTerminatedSuccess = false;
                                   System.Console.WriteLine(es2.ToString());
                                   fnWriteToScanLog("Terminate problem with Hard Kill for pid " + iPid.ToString() + ": " + es2.ToString());
                               }
                             
-                              if (bTerminatedSuccess2) {
-                                    listBox1.Items.Remove(strLine);
+                              if (bTerminatedSuccess) {
+                                    lstOptionalApps.Items.Remove(strLine);
                                     oGlobals.g_iBadProcsFoundAndClosed++;
                                     fnUpdateStatistics();
                               } else {
@@ -246,18 +246,18 @@ namespace UltimateVK {
             
             //scanning the operation system processes for the offending one
                 //get the text that the user clicked on
-                if (listBox1.Items.Count > 0) {
-                   strLine = listBox1.SelectedItem.ToString();
+                if (lstOptionalApps.Items.Count > 0) {
+                   strLine = lstOptionalApps.SelectedItem.ToString();
                 iPid = 0;
             
                 //get a list of running processes
                     procs = System.Diagnostics.Process.GetProcesses();
                     foreach (Process proc in procs) {
                         if (proc.HasExited) continue;
-                        fnUpdateStatusBar("Now scanning Operating System processes...", proc.ProcessName.ToString());
+                        fnUpdateStatusBar("Now scanning Operating System processes...", proc.ProcessName);
                         string strNm = "";
                         string strTrimmedNm = "";
-                        strNm = proc.ProcessName.ToString();
+                        strNm = proc.ProcessName;
                              strTrimmedNm = strNm;
                              if (strNm.IndexOf(".exe") > 0) {
                                
@@ -281,12 +281,12 @@ namespace UltimateVK {
                     {
                       
                         bool bProcCanBeClosed = false;
-                        bool bTerminatedSuccess2 = false;
+                        bool bTerminatedSuccess = false;
                         
                               
                               iPid = proc.Id;
                               
-                              fnWriteToScanLog("Now Closing Optional App: " + proc.ProcessName.ToString());
+                              fnWriteToScanLog("Now Closing Optional App: " + proc.ProcessName);
                               bProcCanBeClosed = proc.CloseMainWindow();
                               
                               try {
@@ -294,10 +294,10 @@ namespace UltimateVK {
                                        proc.Kill();
                                        proc.Close();
                                   }
-                                  bTerminatedSuccess2 = true;
+                                  bTerminatedSuccess = true;
                               }
                               catch (System.Exception es3) {
-                                 bTerminatedSuccess2 = false;
+                                 bTerminatedSuccess = false;
                                  System.Console.WriteLine(es3.ToString());
                                  fnWriteToScanLog("Terminate problem: " + iPid.ToString() + " " + es3.ToString());
                               }
@@ -315,15 +315,15 @@ namespace UltimateVK {
                                     oProcess.WaitForExit();
                                     oProcess.Dispose();
                                    }
-                                  bTerminatedSuccess2 = true;
+                                  bTerminatedSuccess = true;
                               } catch (System.Exception es2) {
-                                  bTerminatedSuccess2 = false;
+                                  bTerminatedSuccess = false;
                                   System.Console.WriteLine(es2.ToString());
                                   fnWriteToScanLog("Terminate problem with Hard Kill for pid " + iPid.ToString() + ": " + es2.ToString());
                               }
                             
-                              if (bTerminatedSuccess2) {
-                                    listBox1.Items.Remove(strLine);
+                              if (bTerminatedSuccess) {
+                                    lstOptionalApps.Items.Remove(strLine);
                                     oGlobals.g_iBadProcsFoundAndClosed++;
                                     fnUpdateStatistics();
                                        break;  

@@ -77,7 +77,7 @@ namespace UltimateVK
 			myFile.Close();
 			
 			//Adding up the progress bar example
-			listBox1.Items.Clear();
+			lstOptionalApps.Items.Clear();
 
 			Process[] localprocesses = Process.GetProcesses();
 			// The progress maximum is the process count plus rough per-line estimates from the
@@ -115,7 +115,7 @@ namespace UltimateVK
 				fnUpdateStatusBar("Now scanning Operating System processes...",proc.ProcessName);
 				fnWriteToScanLog("Now scanning Operating System processes..." + proc.ProcessName);
 				if(proc.ProcessName.CompareTo("YPager") ==0 || proc.ProcessName.CompareTo("IEXPLORE") == 0 || proc.ProcessName.CompareTo("notepad") == 0)
-					listBox1.Items.Add(proc.ProcessName);
+					lstOptionalApps.Items.Add(proc.ProcessName);
 
 				//Gotta test to see if a .exe is running as a Process, ie. Spybot.exe
 				string proc_name = ""; 

@@ -28,7 +28,7 @@ namespace UltimateVK
         /// </summary>
         private void btnZapSpyware_Click(object sender, EventArgs e)
         {
-            string strReturn = "";
+            string strErrors = "";
             oGlobals.g_strSpywareSourceReport = oGlobals.g_strAppPath + "\\msf\\uvkspwasrc.txt";
             oGlobals.g_strArrSpywareSrc = new ArrayList();
             fnWriteToScanLog("Now scanning for spyware to reportfile: " + oGlobals.g_strSpywareSourceReport);
@@ -45,7 +45,7 @@ namespace UltimateVK
                 {
                     fnWriteToScanLog("Now scanning for spyware from: " + oGlobals.g_strSpywareFolder);
                     string[] FileList = Directory.GetFiles(oGlobals.g_strSpywareFolder);
-                    strReturn = "";
+                    strErrors = "";
                     foreach (string TheFile in FileList)
                     {
                         // Counted before opening, so files that fail to read or delete still count
@@ -53,11 +53,11 @@ namespace UltimateVK
                         oGlobals.g_iSpywareCookiesScanned++;
                         try
                         {
-                            StreamReader sw = new StreamReader(TheFile.ToString());
+                            StreamReader sr = new StreamReader(TheFile);
                             string strTemporaryText = "";
-                            fnWriteToScanLog("Found Spyware file: " + TheFile.ToString());
+                            fnWriteToScanLog("Found Spyware file: " + TheFile);
 
-                            while ((strTemporaryText = sw.ReadLine()) != null)
+                            while ((strTemporaryText = sr.ReadLine()) != null)
                             {
                                 // A match at index 0 is ignored because the checks below need a
                                 // position greater than zero.
@@ -98,20 +98,20 @@ namespace UltimateVK
 
                                 }
                             }
-                            sw.Close();
+                            sr.Close();
                             // Incremented for every file that reads without error, not only files
                             // that yielded a source.
                             oGlobals.g_iSpyAdFoundAndTerminated++;
-                            fnWriteToScanLog("Spyware found from: " + TheFile.ToString());
+                            fnWriteToScanLog("Spyware found from: " + TheFile);
                             fnUpdateStatistics();
                             // Deletion comes after Close because the open reader holds the file; a
-                            // failure here lands in the per-file catch and is added to strReturn.
+                            // failure here lands in the per-file catch and is added to strErrors.
                             File.Delete(TheFile);
                         }
                         catch (Exception ex)
                         {
                             fnWriteToScanLog("General error in Spyware scan: " + ex.ToString());
-                            strReturn += ex.ToString() + ";";
+                            strErrors += ex.ToString() + ";";
                         }
 
 
@@ -143,12 +143,12 @@ namespace UltimateVK
                     ssl.MyUVKGlobal = oGlobals;
                     ssl.ShowDialog();
 
-                    if (strReturn.Length > 0)
+                    if (strErrors.Length > 0)
                     {
-                        fnWriteToScanLog("General Error in Spyware scan:" + strReturn);
+                        fnWriteToScanLog("General Error in Spyware scan:" + strErrors);
                         // Rethrown only after the report dialog closes; the outer catch logs it
                         // and tells the user.
-                        throw new Exception(strReturn);
+                        throw new Exception(strErrors);
                     }
                 }
 
@@ -180,7 +180,7 @@ namespace UltimateVK
 
         }
 
-        private void updateAndiSpywareDefinitionsToolStripMenuItem_Click(object sender, EventArgs e)
+        private void updateAntiSpywareDefinitionsToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
         }
@@ -226,7 +226,7 @@ namespace UltimateVK
 
         #region OnTimerKillPopup
 
-        private void m_Timer2_Tick(object sender, EventArgs e)
+        private void timerPopupKiller_Tick(object sender, EventArgs e)
         {
             OnTimerKillPopup(sender, e);
         }
@@ -286,14 +286,14 @@ namespace UltimateVK
 
 
 
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void uSSServiceSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             USS sys = new USS();
             sys.MyUVKGlobal = oGlobals;
             sys.ShowDialog();
         }
 
-        private void toolStripMenuItem2_Click(object sender, EventArgs e)
+        private void firewallActivityToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
             btnFirewallActivity_Click(sender, e);
@@ -306,21 +306,21 @@ namespace UltimateVK
         /// </summary>
         private void rbnPopStrong_Click(object sender, EventArgs e)
         {
-            m_Timer2.Stop();
-            m_Timer2.Interval = 11000;
-            m_Timer2.Start();
+            timerPopupKiller.Stop();
+            timerPopupKiller.Interval = 11000;
+            timerPopupKiller.Start();
         }
 
         private void rbnPopOff_CheckedChanged(object sender, EventArgs e)
         {
-            m_Timer2.Stop();
+            timerPopupKiller.Stop();
         }
 
         private void rbnPopWeak_CheckedChanged(object sender, EventArgs e)
         {
-            m_Timer2.Stop();
-            m_Timer2.Interval = 21000;
-            m_Timer2.Start();
+            timerPopupKiller.Stop();
+            timerPopupKiller.Interval = 21000;
+            timerPopupKiller.Start();
         }
 
         private void rbnCloseStrong_CheckedChanged(object sender, EventArgs e)
@@ -349,9 +349,9 @@ namespace UltimateVK
         /// </summary>
         private void rbnPopStrong_CheckedChanged(object sender, EventArgs e)
         {
-            m_Timer2.Stop();
-            m_Timer2.Interval = 11000;
-            m_Timer2.Start();
+            timerPopupKiller.Stop();
+            timerPopupKiller.Interval = 11000;
+            timerPopupKiller.Start();
         }
 
         private void systemAnalyzerToolStripMenuItem_Click(object sender, EventArgs e)

@@ -67,12 +67,12 @@ namespace UltimateVK
 
 		private void DisableTimer()
 		{
-			m_Timer2.Stop();
+			timerPopupKiller.Stop();
 		}
 
 		private void EnableTimer()
 		{
-			m_Timer2.Start();
+			timerPopupKiller.Start();
 		}
 
 		/// <summary>

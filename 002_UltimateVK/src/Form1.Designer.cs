@@ -44,7 +44,7 @@ namespace UltimateVK
 			this.btnXPTerminateApp = new PinkieControls.ButtonXP();
 			this.btnXPRefreshOptionals = new PinkieControls.ButtonXP();
 			this.btnXPEditPopup = new PinkieControls.ButtonXP();
-			this.listBox1 = new System.Windows.Forms.ListBox();
+			this.lstOptionalApps = new System.Windows.Forms.ListBox();
 			this.lstPopups = new System.Windows.Forms.ListBox();
 			this.label2 = new System.Windows.Forms.Label();
 			this.label3 = new System.Windows.Forms.Label();
@@ -64,7 +64,7 @@ namespace UltimateVK
 			this.rbnCloseStrong = new System.Windows.Forms.RadioButton();
 			this.rbnCloseWeak = new System.Windows.Forms.RadioButton();
 			this.rbnCloseOff = new System.Windows.Forms.RadioButton();
-			this.m_Timer2 = new System.Windows.Forms.Timer(this.components);
+			this.timerPopupKiller = new System.Windows.Forms.Timer(this.components);
 			this.timerProcessKiller = new System.Windows.Forms.Timer(this.components);
 			this.menuStrip1 = new System.Windows.Forms.MenuStrip();
 			this.menuToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -75,8 +75,8 @@ namespace UltimateVK
 			this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.preferencesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.uVKFirewallToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+			this.firewallActivityToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.uSSServiceSettingsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.addVirusDefinitionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.configStatisticsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -144,8 +144,8 @@ namespace UltimateVK
 			// 
 			this.preferencesToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
 			this.uVKFirewallToolStripMenuItem,
-			this.toolStripMenuItem2,
-			this.toolStripMenuItem1,
+			this.firewallActivityToolStripMenuItem,
+			this.uSSServiceSettingsToolStripMenuItem,
 			this.addVirusDefinitionToolStripMenuItem,
 			this.configStatisticsToolStripMenuItem});
 			this.preferencesToolStripMenuItem.Name = "preferencesToolStripMenuItem";
@@ -157,17 +157,17 @@ namespace UltimateVK
 			this.uVKFirewallToolStripMenuItem.Text = "UVK &Firewall";
 			this.uVKFirewallToolStripMenuItem.Click += new System.EventHandler(this.uVKFirewallToolStripMenuItem_Click);
 			// 
-			// toolStripMenuItem2
+			// firewallActivityToolStripMenuItem
 			// 
-			this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-			this.toolStripMenuItem2.Text = "Firewall &Activity";
-			this.toolStripMenuItem2.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
+			this.firewallActivityToolStripMenuItem.Name = "firewallActivityToolStripMenuItem";
+			this.firewallActivityToolStripMenuItem.Text = "Firewall &Activity";
+			this.firewallActivityToolStripMenuItem.Click += new System.EventHandler(this.firewallActivityToolStripMenuItem_Click);
 			// 
-			// toolStripMenuItem1
+			// uSSServiceSettingsToolStripMenuItem
 			// 
-			this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-			this.toolStripMenuItem1.Text = "&USS Service Settings";
-			this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+			this.uSSServiceSettingsToolStripMenuItem.Name = "uSSServiceSettingsToolStripMenuItem";
+			this.uSSServiceSettingsToolStripMenuItem.Text = "&USS Service Settings";
+			this.uSSServiceSettingsToolStripMenuItem.Click += new System.EventHandler(this.uSSServiceSettingsToolStripMenuItem_Click);
 			// 
 			// addVirusDefinitionToolStripMenuItem
 			// 
@@ -517,13 +517,13 @@ namespace UltimateVK
 			this.label2.TabIndex = 10;
 			this.label2.Text = "Optional Apps:";
 			// 
-			// listBox1
+			// lstOptionalApps
 			// 
-			this.listBox1.Location = new System.Drawing.Point(464, 56);
-			this.listBox1.Name = "listBox1";
-			this.listBox1.Size = new System.Drawing.Size(200, 238);
-			this.listBox1.TabIndex = 11;
-			this.listBox1.HorizontalScrollbar = true;
+			this.lstOptionalApps.Location = new System.Drawing.Point(464, 56);
+			this.lstOptionalApps.Name = "lstOptionalApps";
+			this.lstOptionalApps.Size = new System.Drawing.Size(200, 238);
+			this.lstOptionalApps.TabIndex = 11;
+			this.lstOptionalApps.HorizontalScrollbar = true;
 			// 
 			// label3
 			// 
@@ -682,10 +682,10 @@ namespace UltimateVK
 			this.rbnCloseOff.Text = "Off";
 			this.rbnCloseOff.CheckedChanged += new System.EventHandler(this.rbnCloseOff_CheckedChanged);
 			// 
-			// m_Timer2
+			// timerPopupKiller
 			// 
-			this.m_Timer2.Interval = 11000;
-			this.m_Timer2.Tick += new System.EventHandler(this.m_Timer2_Tick);
+			this.timerPopupKiller.Interval = 11000;
+			this.timerPopupKiller.Tick += new System.EventHandler(this.timerPopupKiller_Tick);
 			// 
 			// timerProcessKiller
 			// 
@@ -725,7 +725,7 @@ namespace UltimateVK
 			this.Controls.Add(this.pictureBox1);
 			this.Controls.Add(this.lstPopups);
 			this.Controls.Add(this.label3);
-			this.Controls.Add(this.listBox1);
+			this.Controls.Add(this.lstOptionalApps);
 			this.Controls.Add(this.label2);
 			this.Controls.Add(this.panel1);
 			this.Controls.Add(this.btnXPScan);

@@ -48,7 +48,7 @@ namespace UltimateVK
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.Label label2;
 		private System.Windows.Forms.Label label3;
-		private System.Windows.Forms.ListBox listBox1;
+		private System.Windows.Forms.ListBox lstOptionalApps;
 		private System.Windows.Forms.TextBox txtProcsScanned;
 		private System.Windows.Forms.Label label4;
 		private System.Windows.Forms.Panel panel1;
@@ -137,7 +137,7 @@ namespace UltimateVK
 		private System.Windows.Forms.ToolStripMenuItem addVirusDefinitionToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem viewScanLogToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem obtainLatestVirusDefinitionFileToolStripMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem updateAndiSpywareDefinitionsToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem updateAntiSpywareDefinitionsToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem updatePopupBlockListToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem getAllUpdatesIncludingToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
@@ -151,11 +151,11 @@ namespace UltimateVK
 		private System.Windows.Forms.PictureBox pictureBox1;
 		private PinkieControls.ButtonXP btnZapSpyware;
 		private System.Windows.Forms.ToolStripMenuItem purchaseUVKFullNonTrialVersionToolStripMenuItem;
-		private System.Windows.Forms.Timer m_Timer2;
+		private System.Windows.Forms.Timer timerPopupKiller;
 		private System.Windows.Forms.Timer timerProcessKiller;
 		private PinkieControls.ButtonXP btnUSS;
-		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
-		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
+		private System.Windows.Forms.ToolStripMenuItem uSSServiceSettingsToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem firewallActivityToolStripMenuItem;
 		private System.Windows.Forms.GroupBox groupBox1;
 		private PinkieControls.ButtonXP btnXPRefresh;
 		private System.Windows.Forms.RadioButton rbnPopOff;
@@ -302,10 +302,7 @@ namespace UltimateVK
 
 			#region "CALL SPLASH SCREEN IF MY OPTION IS ON"
 
-			bool bShowSplash = oGlobals.g_bSplashOnStartup;
-			int nDelay = oGlobals.g_iSplashDelay;
-
-			fnCallSplash(bShowSplash, nDelay );
+			fnCallSplash(oGlobals.g_bSplashOnStartup, oGlobals.g_iSplashDelay );
 			#endregion
 		}
 		#endregion //CONSTRUCTOR, SET UP STUFF
@@ -508,8 +505,8 @@ namespace UltimateVK
 
 					regFormer2.SetValue( "TimerStrongInterval", oGlobals.g_iTimerStrongInterval.ToString() );
 					regFormer2.SetValue( "TimerWeakInterval", oGlobals.g_iTimerWeakInterval.ToString() );
-					regFormer2.SetValue( "StartupPopupTimer", oGlobals.g_strTimerPopupStartup.ToString() );
-					regFormer2.SetValue( "StartupProcessTimer", oGlobals.g_strTimerProcessStartup.ToString() );
+					regFormer2.SetValue( "StartupPopupTimer", oGlobals.g_strTimerPopupStartup );
+					regFormer2.SetValue( "StartupProcessTimer", oGlobals.g_strTimerProcessStartup );
 
 					if ( oGlobals.g_bScanForSpyware )
 						regFormer2.SetValue( "ScanForSpyware", "1" );

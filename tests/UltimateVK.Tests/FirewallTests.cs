@@ -215,7 +215,7 @@ namespace UltimateVK.Tests
                 {
                     Form1 form = new Form1();
                     form.Show();
-                    ((ToolStripMenuItem)Fixture.Get(form, "toolStripMenuItem2")).PerformClick();
+                    ((ToolStripMenuItem)Fixture.Get(form, "firewallActivityToolStripMenuItem")).PerformClick();
                     Assert.True(listed);
                     Assert.Equal("127.0.0.1 has been blocked.", dialogs.Messages.Last());
                     ((ToolStripMenuItem)Fixture.Get(form, "uVKFirewallToolStripMenuItem")).PerformClick();

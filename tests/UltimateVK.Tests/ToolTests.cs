@@ -87,7 +87,7 @@ namespace UltimateVK.Tests
                     Form1 form = StartedForm(null);
                     Button refresh = (Button)Fixture.Get(form, "btnXPRefreshOptionals");
                     refresh.PerformClick();
-                    ListBox apps = (ListBox)Fixture.Get(form, "listBox1");
+                    ListBox apps = (ListBox)Fixture.Get(form, "lstOptionalApps");
                     string line = Items(apps).First(i => i.StartsWith("uvksleeper"));
                     Assert.DoesNotContain(Items(apps), i => i.StartsWith("svchost"));
 
@@ -113,7 +113,7 @@ namespace UltimateVK.Tests
             using (new DialogAnswerer(DialogResult.OK))
             {
                 Form1 form = StartedForm(null);
-                Timer popups = (Timer)Fixture.Get(form, "m_Timer2");
+                Timer popups = (Timer)Fixture.Get(form, "timerPopupKiller");
                 Timer closer = (Timer)Fixture.Get(form, "timerProcessKiller");
                 Assert.True(popups.Enabled);
                 Assert.Equal(11000, popups.Interval);
@@ -127,7 +127,7 @@ namespace UltimateVK.Tests
                 ((RadioButton)Fixture.Get(form, "rbnCloseOff")).PerformClick();
                 Assert.False(closer.Enabled);
 
-                Fixture.Call(form, "m_Timer2_Tick", popups, System.EventArgs.Empty);
+                Fixture.Call(form, "timerPopupKiller_Tick", popups, System.EventArgs.Empty);
                 Assert.NotEqual("", ((TextBox)Fixture.Get(form, "txtSystemSpeed")).Text);
                 Assert.NotEqual("", ((TextBox)Fixture.Get(form, "txtAvailMem")).Text);
                 Assert.True(popups.Enabled);
