@@ -23,10 +23,10 @@ namespace UltimateVK
         /// The three arrays have a fixed size of 100, so a 101st entry throws
         /// IndexOutOfRangeException.
         /// </summary>
-        private string[] g_arrStrInstalledApps;
+        private string[] g_arrStrCurrentAuthorizedApps;
         private int g_iAuthorizedPortsCount = 0;
         private int g_iAuthorizedAppsCount = 0;
-        private int g_iInstalledAppsCount = 0;
+        private int g_iCurrentAuthorizedAppsCount = 0;
 
         private string[] g_arrStrAuthorizedApps;
         private string[] g_arrStrAuthorizedPorts;
@@ -38,13 +38,13 @@ namespace UltimateVK
         private ArrayList m_arrPopupArrayList;
         private UVKGlobals oGlobals = new UVKGlobals();
 
-        private System.Windows.Forms.ListBox listBox1;
+        private System.Windows.Forms.ListBox lstInstalledApps;
         private PinkieControls.ButtonXP btnXPValidText;
         private PinkieControls.ButtonXP btnXPClose;
         private PinkieControls.ButtonXP btnXPAdd;
         private PinkieControls.ButtonXP btnXPEdit;
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.TextBox textBox1;
+        private System.Windows.Forms.TextBox txtAppPath;
         private System.Windows.Forms.Label label2;
         private PinkieControls.ButtonXP btnBrowse;
         private System.ComponentModel.Container components = null;
@@ -91,13 +91,13 @@ namespace UltimateVK
             // folder.
             g_strLogPath = oGlobals.g_strAppPath + @"\msf\ultimatevklog.txt";
 
-            g_arrStrInstalledApps = new string[100];
+            g_arrStrCurrentAuthorizedApps = new string[100];
             g_arrStrAuthorizedApps = new string[100];
             g_arrStrAuthorizedPorts = new string[100];
 
             // The firewall list is loaded first because the Load handler filters installed
             // programs against it.
-            fnLoadCurrentInstalledApps();
+            fnAddWindowsCurrentAuthorizedApps();
             fnLoadAuthorizedApps();
         }
 
@@ -116,28 +116,28 @@ namespace UltimateVK
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AddEditAuthorizedApps));
-            this.listBox1 = new System.Windows.Forms.ListBox();
+            this.lstInstalledApps = new System.Windows.Forms.ListBox();
             this.btnXPValidText = new PinkieControls.ButtonXP();
             this.btnXPClose = new PinkieControls.ButtonXP();
             this.btnXPAdd = new PinkieControls.ButtonXP();
             this.btnXPEdit = new PinkieControls.ButtonXP();
             this.label1 = new System.Windows.Forms.Label();
-            this.textBox1 = new System.Windows.Forms.TextBox();
+            this.txtAppPath = new System.Windows.Forms.TextBox();
             this.label2 = new System.Windows.Forms.Label();
             this.btnBrowse = new PinkieControls.ButtonXP();
             this.SuspendLayout();
             // 
-            // listBox1
+            // lstInstalledApps
             // 
-            this.listBox1.FormattingEnabled = true;
-            this.listBox1.HorizontalScrollbar = true;
-            this.listBox1.ItemHeight = 12;
-            this.listBox1.Location = new System.Drawing.Point(135, 21);
-            this.listBox1.Name = "listBox1";
-            this.listBox1.ScrollAlwaysVisible = true;
-            this.listBox1.Size = new System.Drawing.Size(309, 208);
-            this.listBox1.TabIndex = 30;
-            this.listBox1.SelectedIndexChanged += new System.EventHandler(this.listBox1_SelectedIndexChanged);
+            this.lstInstalledApps.FormattingEnabled = true;
+            this.lstInstalledApps.HorizontalScrollbar = true;
+            this.lstInstalledApps.ItemHeight = 12;
+            this.lstInstalledApps.Location = new System.Drawing.Point(135, 21);
+            this.lstInstalledApps.Name = "lstInstalledApps";
+            this.lstInstalledApps.ScrollAlwaysVisible = true;
+            this.lstInstalledApps.Size = new System.Drawing.Size(309, 208);
+            this.lstInstalledApps.TabIndex = 30;
+            this.lstInstalledApps.SelectedIndexChanged += new System.EventHandler(this.lstInstalledApps_SelectedIndexChanged);
             // 
             // btnXPValidText
             // 
@@ -206,12 +206,12 @@ namespace UltimateVK
             this.label1.TabIndex = 27;
             this.label1.Text = "Valid Apps to Add to Firewall Watch";
             // 
-            // textBox1
+            // txtAppPath
             // 
-            this.textBox1.Location = new System.Drawing.Point(135, 245);
-            this.textBox1.Name = "textBox1";
-            this.textBox1.Size = new System.Drawing.Size(309, 18);
-            this.textBox1.TabIndex = 31;
+            this.txtAppPath.Location = new System.Drawing.Point(135, 245);
+            this.txtAppPath.Name = "txtAppPath";
+            this.txtAppPath.Size = new System.Drawing.Size(309, 18);
+            this.txtAppPath.TabIndex = 31;
             // 
             // label2
             // 
@@ -244,8 +244,8 @@ namespace UltimateVK
             this.ClientSize = new System.Drawing.Size(577, 348);
             this.Controls.Add(this.btnBrowse);
             this.Controls.Add(this.label2);
-            this.Controls.Add(this.textBox1);
-            this.Controls.Add(this.listBox1);
+            this.Controls.Add(this.txtAppPath);
+            this.Controls.Add(this.lstInstalledApps);
             this.Controls.Add(this.btnXPValidText);
             this.Controls.Add(this.btnXPClose);
             this.Controls.Add(this.btnXPAdd);
@@ -322,9 +322,9 @@ namespace UltimateVK
                 string tStrSubs2;
                 int tPost = 0;
 
-                using (StreamReader tStremReader = new StreamReader(oGlobals.g_strAppPath + @"\fsw\authapps.txt"))
+                using (StreamReader tStreamReader = new StreamReader(oGlobals.g_strAppPath + @"\fsw\authapps.txt"))
                 {
-                while ((tStrTemp = tStremReader.ReadLine()) != null)
+                while ((tStrTemp = tStreamReader.ReadLine()) != null)
                 {
                     // A line with no colon is skipped.
                     tPost = tStrTemp.IndexOf(":") + 1;
@@ -346,7 +346,7 @@ namespace UltimateVK
                     }
                 }
 
-                tStremReader.Close();
+                tStreamReader.Close();
                 }
             }
             catch (Exception tX)
@@ -358,9 +358,9 @@ namespace UltimateVK
         {
             try
             {
-                if (textBox1.Text.Length > 0)
+                if (txtAppPath.Text.Length > 0)
                 {
-                    g_arrStrAuthorizedApps[g_iAuthorizedAppsCount] = fnFormatToAuthorizedApp(textBox1.Text);
+                    g_arrStrAuthorizedApps[g_iAuthorizedAppsCount] = fnFormatToAuthorizedApp(txtAppPath.Text);
                     g_iAuthorizedAppsCount++;
 
                     // The file is overwritten, not appended: all apps lines are written first,
@@ -369,12 +369,12 @@ namespace UltimateVK
                     int kk = 0;
                     for (kk = 0; kk < g_iAuthorizedAppsCount; kk++)
                     {
-                        tWriter.WriteLine(g_arrStrAuthorizedApps[kk].ToString());
+                        tWriter.WriteLine(g_arrStrAuthorizedApps[kk]);
 
                     }
                     for (kk = 0; kk < g_iAuthorizedPortsCount; kk++)
                     {
-                        tWriter.WriteLine(g_arrStrAuthorizedPorts[kk].ToString());
+                        tWriter.WriteLine(g_arrStrAuthorizedPorts[kk]);
 
                     }
                     tWriter.Close();
@@ -385,7 +385,7 @@ namespace UltimateVK
                     return;
                 }
                 UVKMessage tMsg = new UVKMessage();
-                tMsg.MyMessage = textBox1.Text + " has been added to firewall watch list.";
+                tMsg.MyMessage = txtAppPath.Text + " has been added to firewall watch list.";
                 tMsg.ShowDialog();
                 this.DialogResult = DialogResult.OK;
                 this.Dispose();
@@ -404,25 +404,25 @@ namespace UltimateVK
             Type objectType = Type.GetTypeFromCLSID(new Guid("{304CE942-6E39-40D8-943A-B913C40C9CD4}"));
             return Activator.CreateInstance(objectType) as INetFwMgr;
         }
-        private void fnLoadCurrentInstalledApps()
+        private void fnAddWindowsCurrentAuthorizedApps()
         {
             INetFwMgr fwManager = UltimateVK.AddEditAuthorizedApps.WinFirewallManager();
-            g_iInstalledAppsCount = 0;
+            g_iCurrentAuthorizedAppsCount = 0;
             
             try
             {
                 //Iterate through the collection
                 int count = fwManager.LocalPolicy.CurrentProfile.AuthorizedApplications.Count;
-                g_arrStrInstalledApps = new string[count];
+                g_arrStrCurrentAuthorizedApps = new string[count];
                 INetFwAuthorizedApplications allAuthApps = fwManager.LocalPolicy.CurrentProfile.AuthorizedApplications;
 
                 foreach (INetFwAuthorizedApplication aa in allAuthApps)
                     {
                     // Each authorized application becomes one text line, and the filter below
                     // searches these lines for a folder name.
-                    g_arrStrInstalledApps[g_iInstalledAppsCount] = "Current:" + aa.Name.ToString() + ",Image:" + aa.ProcessImageFileName.ToString() + ",IpVersion:" + aa.IpVersion.ToString() + ",RemoteAddress:" + aa.RemoteAddresses.ToString();
+                    g_arrStrCurrentAuthorizedApps[g_iCurrentAuthorizedAppsCount] = "Current:" + aa.Name.ToString() + ",Image:" + aa.ProcessImageFileName.ToString() + ",IpVersion:" + aa.IpVersion.ToString() + ",RemoteAddress:" + aa.RemoteAddresses.ToString();
 
-                    g_iInstalledAppsCount++;
+                    g_iCurrentAuthorizedAppsCount++;
 
                 }
             }
@@ -481,10 +481,10 @@ namespace UltimateVK
                     {
                         // Only entries that fail the check are listed, which means entries whose
                         // folder already appears in the firewall list are hidden.
-                        if ((!fnCheckIfValidAuthorizedApp(InstalledApplicationsArray[kk].ToString())))
+                        if ((!fnCheckIfValidAuthorizedApp(InstalledApplicationsArray[kk])))
                         {
-                            listBox1.Items.Add(InstalledApplicationsArray[kk].ToString());
-                            fnWriteToScanLog("AddEditAuthorizedApps:" + InstalledApplicationsArray[kk].ToString());
+                            lstInstalledApps.Items.Add(InstalledApplicationsArray[kk]);
+                            fnWriteToScanLog("AddEditAuthorizedApps:" + InstalledApplicationsArray[kk]);
                         }
                     }
                     catch (Exception ee)
@@ -493,9 +493,9 @@ namespace UltimateVK
                     }
                 }
             }
-            catch (Exception eception)
+            catch (Exception ex)
             {
-                Trace.Write(eception.Message);
+                Trace.Write(ex.Message);
             }
         }
         private bool fnCheckIfValidAuthorizedApp(string inStr)
@@ -513,11 +513,11 @@ namespace UltimateVK
                 {
                     strTemp = inStr.Substring(indx);
                     strTemp = strTemp.Substring(36).Split('\\')[0];
-                    for (int iyu = 0; iyu < g_iInstalledAppsCount; iyu++)
+                    for (int iyu = 0; iyu < g_iCurrentAuthorizedAppsCount; iyu++)
                     {
                         // IndexOf > 0 ignores a match at position 0, but every firewall line
                         // starts with "Current:", so a real name match is never at position 0.
-                        if (g_arrStrInstalledApps[iyu].IndexOf(strTemp) > 0)
+                        if (g_arrStrCurrentAuthorizedApps[iyu].IndexOf(strTemp) > 0)
                         {
                             bRet = true;
                         }
@@ -529,9 +529,9 @@ namespace UltimateVK
                 {
                     strTemp = inStr.Substring(indx2);
                     strTemp = strTemp.Substring(23).Split('\\')[0];
-                    for (int iyu = 0; iyu < g_iInstalledAppsCount; iyu++)
+                    for (int iyu = 0; iyu < g_iCurrentAuthorizedAppsCount; iyu++)
                     {
-                        if (g_arrStrInstalledApps[iyu].IndexOf(strTemp) > 0)
+                        if (g_arrStrCurrentAuthorizedApps[iyu].IndexOf(strTemp) > 0)
                         {
                             bRet = true;
                         }
@@ -552,9 +552,9 @@ namespace UltimateVK
                 tWriter.WriteLine(strInString);
                 tWriter.Close();
             }
-            catch (Exception eeee)
+            catch (Exception ex)
             {
-                Console.WriteLine(eeee.ToString());
+                Console.WriteLine(ex.ToString());
             }
         }
         public bool AuthorizeProgram(string title, string path, NET_FW_SCOPE_ scope, NET_FW_IP_VERSION_ ipver)
@@ -579,13 +579,13 @@ namespace UltimateVK
 
             if (tOFD.ShowDialog() == DialogResult.OK)
             {
-                textBox1.Text = tOFD.FileName;
+                txtAppPath.Text = tOFD.FileName;
             }
         }
-        private void listBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void lstInstalledApps_SelectedIndexChanged(object sender, EventArgs e)
         {
             // SelectedItem can be null when the selection is cleared, which makes this line throw.
-            textBox1.Text = listBox1.SelectedItem.ToString();
+            txtAppPath.Text = lstInstalledApps.SelectedItem.ToString();
         }
     }
 }

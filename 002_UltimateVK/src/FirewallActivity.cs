@@ -173,9 +173,9 @@ namespace UltimateVK
 
 			try
 			{
-				StreamWriter swAppFile = new StreamWriter(oGlobals.g_strAppPath + "\\fsw\\fswlog.txt", true);
-				swAppFile.WriteLine(strRule);
-				swAppFile.Close();
+				StreamWriter swLogFile = new StreamWriter(oGlobals.g_strAppPath + "\\fsw\\fswlog.txt", true);
+				swLogFile.WriteLine(strRule);
+				swLogFile.Close();
 			}
 			catch (Exception ex)
 			{

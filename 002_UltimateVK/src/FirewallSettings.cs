@@ -25,7 +25,7 @@ namespace UltimateVK
 		private System.ComponentModel.Container components = null;
 		#endregion
 		#region Global Variables
-		private PinkieControls.ButtonXP buttonXP2;
+		private PinkieControls.ButtonXP btnXPCancel;
 		private string g_strPopupBlockListPath;
 		private string g_strAppPath;
 		private string g_strFirewallAppSettingsFile;
@@ -50,7 +50,7 @@ namespace UltimateVK
 		private PinkieControls.ButtonXP btnApplySettings;
 		private PinkieControls.ButtonXP btnRestoreFactorySettings;
 		private System.Windows.Forms.Label label1;
-		private System.Windows.Forms.ListBox listBox1;
+		private System.Windows.Forms.ListBox lstFirewallRules;
 		private System.Windows.Forms.Label label3;
 		private PinkieControls.ButtonXP btnXPRemove;
 		private PinkieControls.ButtonXP btnXPHelp;
@@ -60,10 +60,10 @@ namespace UltimateVK
         private CheckBox chkTurnOn;
         private Label label4;
         private Label label9;
-        private Panel panel1;
+        private Panel pnlDeny;
         private RadioButton rbnDeny2;
         private RadioButton rbnDeny;
-        private Panel panel2;
+        private Panel pnlAllow;
         private RadioButton rbnAllow2;
         private RadioButton rbnAllow;
         private Label label7;
@@ -98,11 +98,11 @@ namespace UltimateVK
 		private void InitializeComponent()
 		{
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FirewallSettings));
-            this.buttonXP2 = new PinkieControls.ButtonXP();
+            this.btnXPCancel = new PinkieControls.ButtonXP();
             this.btnApplySettings = new PinkieControls.ButtonXP();
             this.btnRestoreFactorySettings = new PinkieControls.ButtonXP();
             this.label1 = new System.Windows.Forms.Label();
-            this.listBox1 = new System.Windows.Forms.ListBox();
+            this.lstFirewallRules = new System.Windows.Forms.ListBox();
             this.label3 = new System.Windows.Forms.Label();
             this.btnXPRemove = new PinkieControls.ButtonXP();
             this.btnXPHelp = new PinkieControls.ButtonXP();
@@ -112,36 +112,36 @@ namespace UltimateVK
             this.chkTurnOn = new System.Windows.Forms.CheckBox();
             this.label4 = new System.Windows.Forms.Label();
             this.label9 = new System.Windows.Forms.Label();
-            this.panel1 = new System.Windows.Forms.Panel();
+            this.pnlDeny = new System.Windows.Forms.Panel();
             this.label7 = new System.Windows.Forms.Label();
             this.label8 = new System.Windows.Forms.Label();
             this.rbnDeny2 = new System.Windows.Forms.RadioButton();
             this.rbnDeny = new System.Windows.Forms.RadioButton();
-            this.panel2 = new System.Windows.Forms.Panel();
+            this.pnlAllow = new System.Windows.Forms.Panel();
             this.label6 = new System.Windows.Forms.Label();
             this.label5 = new System.Windows.Forms.Label();
             this.rbnAllow2 = new System.Windows.Forms.RadioButton();
             this.rbnAllow = new System.Windows.Forms.RadioButton();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
-            this.panel1.SuspendLayout();
-            this.panel2.SuspendLayout();
+            this.pnlDeny.SuspendLayout();
+            this.pnlAllow.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
             this.SuspendLayout();
             // 
-            // buttonXP2
+            // btnXPCancel
             // 
-            this.buttonXP2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.buttonXP2.DefaultScheme = true;
-            this.buttonXP2.DialogResult = System.Windows.Forms.DialogResult.None;
-            this.buttonXP2.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.buttonXP2.Hint = "";
-            this.buttonXP2.Location = new System.Drawing.Point(448, 528);
-            this.buttonXP2.Name = "buttonXP2";
-            this.buttonXP2.Scheme = PinkieControls.ButtonXP.Schemes.Blue;
-            this.buttonXP2.Size = new System.Drawing.Size(64, 23);
-            this.buttonXP2.TabIndex = 28;
-            this.buttonXP2.Text = "&Cancel";
-            this.buttonXP2.Click += new System.EventHandler(this.button2_Click);
+            this.btnXPCancel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            this.btnXPCancel.DefaultScheme = true;
+            this.btnXPCancel.DialogResult = System.Windows.Forms.DialogResult.None;
+            this.btnXPCancel.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnXPCancel.Hint = "";
+            this.btnXPCancel.Location = new System.Drawing.Point(448, 528);
+            this.btnXPCancel.Name = "btnXPCancel";
+            this.btnXPCancel.Scheme = PinkieControls.ButtonXP.Schemes.Blue;
+            this.btnXPCancel.Size = new System.Drawing.Size(64, 23);
+            this.btnXPCancel.TabIndex = 28;
+            this.btnXPCancel.Text = "&Cancel";
+            this.btnXPCancel.Click += new System.EventHandler(this.btnXPCancel_Click);
             // 
             // btnApplySettings
             // 
@@ -182,15 +182,15 @@ namespace UltimateVK
             this.label1.TabIndex = 53;
             this.label1.Text = "Firewall Rules :";
             // 
-            // listBox1
+            // lstFirewallRules
             // 
-            this.listBox1.HorizontalScrollbar = true;
-            this.listBox1.Location = new System.Drawing.Point(120, 104);
-            this.listBox1.Name = "listBox1";
-            this.listBox1.ScrollAlwaysVisible = true;
-            this.listBox1.SelectionMode = System.Windows.Forms.SelectionMode.MultiSimple;
-            this.listBox1.Size = new System.Drawing.Size(392, 186);
-            this.listBox1.TabIndex = 54;
+            this.lstFirewallRules.HorizontalScrollbar = true;
+            this.lstFirewallRules.Location = new System.Drawing.Point(120, 104);
+            this.lstFirewallRules.Name = "lstFirewallRules";
+            this.lstFirewallRules.ScrollAlwaysVisible = true;
+            this.lstFirewallRules.SelectionMode = System.Windows.Forms.SelectionMode.MultiSimple;
+            this.lstFirewallRules.Size = new System.Drawing.Size(392, 186);
+            this.lstFirewallRules.TabIndex = 54;
             // 
             // label3
             // 
@@ -297,18 +297,18 @@ namespace UltimateVK
             this.label9.TabIndex = 72;
             this.label9.Text = "Display ID of the network activity in Firewall Activity screen.";
             // 
-            // panel1
+            // pnlDeny
             // 
-            this.panel1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
-            this.panel1.Controls.Add(this.label7);
-            this.panel1.Controls.Add(this.label8);
-            this.panel1.Controls.Add(this.rbnDeny2);
-            this.panel1.Controls.Add(this.rbnDeny);
-            this.panel1.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
-            this.panel1.Location = new System.Drawing.Point(120, 304);
-            this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(400, 64);
-            this.panel1.TabIndex = 77;
+            this.pnlDeny.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
+            this.pnlDeny.Controls.Add(this.label7);
+            this.pnlDeny.Controls.Add(this.label8);
+            this.pnlDeny.Controls.Add(this.rbnDeny2);
+            this.pnlDeny.Controls.Add(this.rbnDeny);
+            this.pnlDeny.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
+            this.pnlDeny.Location = new System.Drawing.Point(120, 304);
+            this.pnlDeny.Name = "pnlDeny";
+            this.pnlDeny.Size = new System.Drawing.Size(400, 64);
+            this.pnlDeny.TabIndex = 77;
             // 
             // label7
             // 
@@ -348,18 +348,18 @@ namespace UltimateVK
             this.rbnDeny.TabIndex = 75;
             this.rbnDeny.Text = "Deny All Access";
             // 
-            // panel2
+            // pnlAllow
             // 
-            this.panel2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
-            this.panel2.Controls.Add(this.label6);
-            this.panel2.Controls.Add(this.label5);
-            this.panel2.Controls.Add(this.rbnAllow2);
-            this.panel2.Controls.Add(this.rbnAllow);
-            this.panel2.ForeColor = System.Drawing.Color.Red;
-            this.panel2.Location = new System.Drawing.Point(120, 376);
-            this.panel2.Name = "panel2";
-            this.panel2.Size = new System.Drawing.Size(400, 64);
-            this.panel2.TabIndex = 78;
+            this.pnlAllow.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(192)))), ((int)(((byte)(192)))));
+            this.pnlAllow.Controls.Add(this.label6);
+            this.pnlAllow.Controls.Add(this.label5);
+            this.pnlAllow.Controls.Add(this.rbnAllow2);
+            this.pnlAllow.Controls.Add(this.rbnAllow);
+            this.pnlAllow.ForeColor = System.Drawing.Color.Red;
+            this.pnlAllow.Location = new System.Drawing.Point(120, 376);
+            this.pnlAllow.Name = "pnlAllow";
+            this.pnlAllow.Size = new System.Drawing.Size(400, 64);
+            this.pnlAllow.TabIndex = 78;
             // 
             // label6
             // 
@@ -413,8 +413,8 @@ namespace UltimateVK
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(568, 574);
             this.Controls.Add(this.pictureBox1);
-            this.Controls.Add(this.panel2);
-            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.pnlAllow);
+            this.Controls.Add(this.pnlDeny);
             this.Controls.Add(this.label9);
             this.Controls.Add(this.label4);
             this.Controls.Add(this.chkTurnOn);
@@ -424,17 +424,17 @@ namespace UltimateVK
             this.Controls.Add(this.btnXPHelp);
             this.Controls.Add(this.btnXPRemove);
             this.Controls.Add(this.label3);
-            this.Controls.Add(this.listBox1);
+            this.Controls.Add(this.lstFirewallRules);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.btnRestoreFactorySettings);
             this.Controls.Add(this.btnApplySettings);
-            this.Controls.Add(this.buttonXP2);
+            this.Controls.Add(this.btnXPCancel);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "FirewallSettings";
             this.Text = "UVK Firewall Settings";
             this.Load += new System.EventHandler(this.FirewallSettings_Load_1);
-            this.panel1.ResumeLayout(false);
-            this.panel2.ResumeLayout(false);
+            this.pnlDeny.ResumeLayout(false);
+            this.pnlAllow.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             this.ResumeLayout(false);
 
@@ -499,7 +499,7 @@ namespace UltimateVK
 
 		}
 
-		private void button2_Click(object sender, System.EventArgs e)
+		private void btnXPCancel_Click(object sender, System.EventArgs e)
 		{
 			// Cancel still saves the current flags. The dialog result reports whether the firewall
 			// checkbox was on: Yes when checked, No otherwise.
@@ -642,7 +642,7 @@ namespace UltimateVK
 					fnRefreshAppSettings();
 
 					fnScanWriteToScanLog("Firewall: Resetting all rules to Factory Settings ");
-					listBox1.Items.Clear();
+					lstFirewallRules.Items.Clear();
 
 					oIPSecProc.StartInfo.FileName = oGlobals.g_strAppPath + "\\fsw\\IPSeccmd.exe";
 					oIPSecProc.StartInfo.Arguments = "-u";
@@ -665,15 +665,15 @@ namespace UltimateVK
 					oIPSecProc.StartInfo.Arguments = "-w REG -p \"Block UDP 1434 Filter\" -r \"Block Inbound UDP 1434 Rule\" -f *=0:1434:UDP -n BLOCK -x";
 					// The list receives the same text as the argument, so the apply run below
 					// re-executes these default rules and writes them to fswlog.txt.
-					listBox1.Items.Add("-w REG -p \"Block UDP 1434 Filter\" -r \"Block Inbound UDP 1434 Rule\" -f *=0:1434:UDP -n BLOCK -x");
+					lstFirewallRules.Items.Add("-w REG -p \"Block UDP 1434 Filter\" -r \"Block Inbound UDP 1434 Rule\" -f *=0:1434:UDP -n BLOCK -x");
 					oIPSecProc.Start();
 
 					oIPSecProc.StartInfo.Arguments = "-w REG -p \"Block TCP 80 Filter\" -r \"Block Inbound TCP 80 Rule\" -f *=0:80:TCP -n BLOCK -x";
-					listBox1.Items.Add("-w REG -p \"Block TCP 80 Filter\" -r \"Block Inbound TCP 80 Rule\" -f *=0:80:TCP -n BLOCK -x");
+					lstFirewallRules.Items.Add("-w REG -p \"Block TCP 80 Filter\" -r \"Block Inbound TCP 80 Rule\" -f *=0:80:TCP -n BLOCK -x");
 					oIPSecProc.Start();
 
 					oIPSecProc.StartInfo.Arguments = "-w REG -p \"Block UDP 1434 Filter\" -r \"Block Outbound UDP 1434 Rule\" -f 0=*:1434:UDP -n BLOCK";
-					listBox1.Items.Add("-w REG -p \"Block UDP 1434 Filter\" -r \"Block Outbound UDP 1434 Rule\" -f 0=*:1434:UDP -n BLOCK");
+					lstFirewallRules.Items.Add("-w REG -p \"Block UDP 1434 Filter\" -r \"Block Outbound UDP 1434 Rule\" -f 0=*:1434:UDP -n BLOCK");
 					oIPSecProc.Start();
 
 					//Reapply Settings
@@ -702,14 +702,14 @@ namespace UltimateVK
 			// false, so deny and allow flags are never both set from here.
 			g_bShadowActivity = chkShadowActivity.Checked;
 
-			if(panel1.Visible)
+			if(pnlDeny.Visible)
 			{
 				g_bDenyAllAccess = rbnDeny.Checked;
 				g_bDenyOnly = rbnDeny2.Checked;
 				g_bAllowAllAccess = false;
 				g_bAllowOnly = false;
 			}
-			if(panel2.Visible)
+			if(pnlAllow.Visible)
 			{
 				g_bAllowAllAccess = rbnAllow.Checked;
 				g_bAllowOnly = rbnAllow2.Checked;
@@ -722,13 +722,13 @@ namespace UltimateVK
 			string strLine = "";
 
 
-			if(panel1.Visible)
+			if(pnlDeny.Visible)
 			{
 				if(g_bDenyAllAccess)
 				{
-					for(int i=0; i<listBox1.Items.Count; i++)
+					for(int i=0; i<lstFirewallRules.Items.Count; i++)
 					{
-						strLine = listBox1.Items[i].ToString();
+						strLine = lstFirewallRules.Items[i].ToString();
 						string strNewLine = "";
 						
 						// Both spellings are replaced, because rule lines can use either
@@ -737,56 +737,56 @@ namespace UltimateVK
 						strNewLine = strLine.Replace("Pass", "Block");
 						strNewLine = strNewLine.Replace("PASS", "BLOCK");
 
-						listBox1.Items[i] = strNewLine;
+						lstFirewallRules.Items[i] = strNewLine;
 					}
 				}
 				if(g_bDenyOnly)
 				{
 					// The "only" modes rewrite just the selected lines and leave the others as
 					// they are.
-					for(int i=0; i<listBox1.Items.Count; i++)
+					for(int i=0; i<lstFirewallRules.Items.Count; i++)
 					{
-						if(listBox1.SelectedIndices.Contains(i))
+						if(lstFirewallRules.SelectedIndices.Contains(i))
 						{
-							strLine = listBox1.Items[i].ToString();
+							strLine = lstFirewallRules.Items[i].ToString();
 							string strNewLine = "";
 						
 							strNewLine = strLine.Replace("Pass", "Block");
 							strNewLine = strNewLine.Replace("PASS", "BLOCK");
 
-							listBox1.Items[i] = strNewLine;
+							lstFirewallRules.Items[i] = strNewLine;
 						}
 					}
 				}
 			}
-			if(panel2.Visible)
+			if(pnlAllow.Visible)
 			{
 				if(g_bAllowAllAccess)
 				{
-					for(int i=0; i<listBox1.Items.Count; i++)
+					for(int i=0; i<lstFirewallRules.Items.Count; i++)
 					{
-						strLine = listBox1.Items[i].ToString();
+						strLine = lstFirewallRules.Items[i].ToString();
 						string strNewLine = "";
 						
 						strNewLine = strLine.Replace("Block", "Pass");
 						strNewLine = strNewLine.Replace("BLOCK", "PASS");
 
-						listBox1.Items[i] = strNewLine;
+						lstFirewallRules.Items[i] = strNewLine;
 					}
 				}
 				if(g_bAllowOnly)
 				{
-					for(int i=0; i<listBox1.Items.Count; i++)
+					for(int i=0; i<lstFirewallRules.Items.Count; i++)
 					{
-						if(listBox1.SelectedIndices.Contains(i))
+						if(lstFirewallRules.SelectedIndices.Contains(i))
 						{
-							strLine = listBox1.Items[i].ToString();
+							strLine = lstFirewallRules.Items[i].ToString();
 							string strNewLine = "";
 						
 							strNewLine = strLine.Replace("Block", "Pass");
 							strNewLine = strNewLine.Replace("BLOCK", "PASS");
 
-							listBox1.Items[i] = strNewLine;
+							lstFirewallRules.Items[i] = strNewLine;
 						}
 					}
 				}
@@ -853,10 +853,10 @@ namespace UltimateVK
 					// Each list line is both saved to fswlog.txt and run as one tool command,
 					// waiting for each to exit. The load handler later rebuilds the list from this
 					// file.
-					for(int i=0; i<listBox1.Items.Count; i++)
+					for(int i=0; i<lstFirewallRules.Items.Count; i++)
 					{
-						swAppFile.WriteLine(listBox1.Items[i].ToString());
-						myStartInfo.Arguments = listBox1.Items[i].ToString();
+						swAppFile.WriteLine(lstFirewallRules.Items[i].ToString());
+						myStartInfo.Arguments = lstFirewallRules.Items[i].ToString();
 						myProcess = Process.Start(myStartInfo);
 						myProcess.WaitForExit();
 					}
@@ -887,7 +887,7 @@ namespace UltimateVK
             LoadingScreen oMsg = new LoadingScreen();
             oMsg.MyMessage = "Applying new Firewall blocks...";
             oMsg.Show();
-            oMsg.button1_Click(sender, e);
+            oMsg.fnResetProgress(sender, e);
             fnMainAuxiliaryApplyEngine(sender, e);
             Thread oWaitThread = new Thread(new ThreadStart(oMsg.fnIncrement));
             oWaitThread.Start();
@@ -957,7 +957,7 @@ namespace UltimateVK
 				StreamReader srReadFile = new StreamReader(oGlobals.g_strAppPath + "\\fsw\\fswlog.txt", false);
 				string line = "";
 				//Clears only the display list but not the actual fSWLog.txt file.
-				this.listBox1.Items.Clear();
+				this.lstFirewallRules.Items.Clear();
 				int linecount = 0;
 				while ((line = srReadFile.ReadLine()) != null)
 				{
@@ -966,7 +966,7 @@ namespace UltimateVK
 					line = line.Trim();
 					if (line.Length > 0)
 					{
-						this.listBox1.Items.Add(line);
+						this.lstFirewallRules.Items.Add(line);
 						linecount++;
 					}
 				}
@@ -982,24 +982,24 @@ namespace UltimateVK
 			if((g_bDenyAllAccess ||  g_bDenyOnly) && (!g_bAllowAllAccess && !g_bAllowOnly))
 			{
 				this.btnXPSwitchAllow.Text = "&Switch to Allow";
-				this.panel2.Visible = false;
-				this.panel1.Visible = true;
+				this.pnlAllow.Visible = false;
+				this.pnlDeny.Visible = true;
 			}
 			else
 			{
 				this.btnXPSwitchAllow.Text = "&Switch to Deny";
-				this.panel1.Visible = false;
-				this.panel2.Visible = true;
+				this.pnlDeny.Visible = false;
+				this.pnlAllow.Visible = true;
 			}
 
 			// Red means DenyAll, green means AllowAll, and gold means neither. If both flags are
 			// set, green wins, because it is assigned last.
 			if(g_bDenyAllAccess == true)
-				this.listBox1.ForeColor = Color.Red;
+				this.lstFirewallRules.ForeColor = Color.Red;
 			if(g_bAllowAllAccess == true)
-				this.listBox1.ForeColor = Color.Green;
+				this.lstFirewallRules.ForeColor = Color.Green;
 			if(g_bDenyAllAccess == false && g_bAllowAllAccess == false)
-				this.listBox1.ForeColor = Color.Gold;
+				this.lstFirewallRules.ForeColor = Color.Gold;
 
 			fnLoadChecks();
 		}
@@ -1022,14 +1022,14 @@ namespace UltimateVK
         {
             string strEntry = "";
             string strCommand = "";
-            int iRuleLocation = 0;
+            int iPolicyStart = 0;
             int iStartPosition = 0;
 
             int iOffset = 0;
-            string strMessage = "";
+            string strPolicyName = "";
 
-            g_colSelectedIndices = this.listBox1.SelectedIndices;
-            int iIndicesCount = this.listBox1.SelectedItems.Count;
+            g_colSelectedIndices = this.lstFirewallRules.SelectedIndices;
+            int iIndicesCount = this.lstFirewallRules.SelectedItems.Count;
             int iIndex2Delete = 0;	//Index to delete
             string strLog = "";
             int[] aSelectedIndices = new int[iIndicesCount];
@@ -1041,9 +1041,9 @@ namespace UltimateVK
             {
                 //No selection
             }
-            else if (iIndicesCount == this.listBox1.Items.Count)
+            else if (iIndicesCount == this.lstFirewallRules.Items.Count)
             {
-                listBox1.Items.Clear();
+                lstFirewallRules.Items.Clear();
             }
             else
             {
@@ -1057,12 +1057,12 @@ namespace UltimateVK
                         // items down by one. So the offset subtracts the number already removed.
                         // Example: with 2 and 5 selected, item 2 is removed first, then the old
                         // item 5 is found at 5 - 1 = 4.
-                        strEntry = this.listBox1.Items[iIndex2Delete - iOffset].ToString();
+                        strEntry = this.lstFirewallRules.Items[iIndex2Delete - iOffset].ToString();
                         // The policy name is the text after "-p" up to the next '-'. For -w REG -p
                         // "Block UDP 1434 Filter" -r ... this gives ` "Block UDP 1434 Filter" `,
                         // quotes and surrounding spaces included, and it is passed on unchanged.
-                        iRuleLocation = strEntry.IndexOf("-p") + 2;
-                        strMessage = strEntry.Substring(iRuleLocation, (strEntry.IndexOf("-", iRuleLocation + 1) - iRuleLocation));
+                        iPolicyStart = strEntry.IndexOf("-p") + 2;
+                        strPolicyName = strEntry.Substring(iPolicyStart, (strEntry.IndexOf("-", iPolicyStart + 1) - iPolicyStart));
 
                         Process rmProc = new Process();
                         rmProc.EnableRaisingEvents = false;
@@ -1070,7 +1070,7 @@ namespace UltimateVK
                         // The removal command reuses the policy name extracted above, so a list
                         // line without "-p" followed by a later '-' throws. The remaining
                         // selections are then skipped, and the log is not written.
-                        strCommand = "-w REG -p " + strMessage + " -o";
+                        strCommand = "-w REG -p " + strPolicyName + " -o";
                         strLog += "Firewall: Removing Rule: " + strCommand + "\r\n";
                         rmProc.StartInfo.Arguments = strCommand;
                         rmProc.Start();
@@ -1083,7 +1083,7 @@ namespace UltimateVK
                         }
                         // Use the same offset-adjusted index as the lookup, so the removed list
                         // item matches the rule sent to the tool.
-                        listBox1.Items.RemoveAt(iStartPosition);
+                        lstFirewallRules.Items.RemoveAt(iStartPosition);
 
                         iOffset = iOffset + 1;
                     }
@@ -1119,14 +1119,14 @@ namespace UltimateVK
 			// captions set here and in the load handler.
 			if(btnXPSwitchAllow.Text.CompareTo("&Switch to Allow") == 0)
 			{
-				this.panel1.Visible = false;
-				this.panel2.Visible = true;
+				this.pnlDeny.Visible = false;
+				this.pnlAllow.Visible = true;
 				btnXPSwitchAllow.Text = "&Switch to Deny";
 			}
 			else
 			{
-				this.panel1.Visible = true;
-				this.panel2.Visible = false;
+				this.pnlDeny.Visible = true;
+				this.pnlAllow.Visible = false;
 				btnXPSwitchAllow.Text = "&Switch to Allow";
 			}
 		}

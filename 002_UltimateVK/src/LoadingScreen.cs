@@ -80,7 +80,7 @@ namespace UltimateVK
 			this.ResumeLayout(false);
 		}
 
-		public void button1_Click(object sender, EventArgs e)
+		public void fnResetProgress(object sender, EventArgs e)
 		{
 			if (this.IsDisposed)
 			{

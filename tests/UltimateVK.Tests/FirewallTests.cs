@@ -22,7 +22,7 @@ namespace UltimateVK.Tests
 
         static List<string> Rules(Form settings)
         {
-            return ((ListBox)Fixture.Get(settings, "listBox1")).Items.Cast<object>().Select(o => o.ToString()).ToList();
+            return ((ListBox)Fixture.Get(settings, "lstFirewallRules")).Items.Cast<object>().Select(o => o.ToString()).ToList();
         }
 
         static void Click(Form f, string button)
@@ -102,7 +102,7 @@ namespace UltimateVK.Tests
             {
                 ((Button)Fixture.Get(f, "btnXPSwitchAllow")).PerformClick();
                 ((RadioButton)Fixture.Get(f, "rbnAllow2")).Checked = true;
-                ((ListBox)Fixture.Get(f, "listBox1")).SetSelected(1, true);
+                ((ListBox)Fixture.Get(f, "lstFirewallRules")).SetSelected(1, true);
                 ((Button)Fixture.Get(f, "btnApplySettings")).PerformClick();
             });
             Assert.Equal(new[] { "-w REG -p \"A\" -r \"R\" -f *=0:80:TCP -n BLOCK", "-w REG -p \"B\" -r \"R\" -f *=0:81:TCP -n Pass" }, File.ReadAllLines(FswFile("fswlog.txt")));
@@ -125,11 +125,11 @@ namespace UltimateVK.Tests
             ShowSettings(null, f =>
             {
                 caption = ((Button)Fixture.Get(f, "btnXPSwitchAllow")).Text;
-                denyShown = ((Panel)Fixture.Get(f, "panel1")).Visible;
+                denyShown = ((Panel)Fixture.Get(f, "pnlDeny")).Visible;
                 denyOnly = ((RadioButton)Fixture.Get(f, "rbnDeny2")).Checked;
                 firewallOn = ((CheckBox)Fixture.Get(f, "chkTurnOn")).Checked;
                 ((Button)Fixture.Get(f, "btnXPSwitchAllow")).PerformClick();
-                allowShownAfterSwitch = ((Panel)Fixture.Get(f, "panel2")).Visible && !((Panel)Fixture.Get(f, "panel1")).Visible;
+                allowShownAfterSwitch = ((Panel)Fixture.Get(f, "pnlAllow")).Visible && !((Panel)Fixture.Get(f, "pnlDeny")).Visible;
                 ((Button)Fixture.Get(f, "btnXPHelp")).PerformClick();
             }, true);
             Assert.Equal("&Switch to Allow", caption);
@@ -144,7 +144,7 @@ namespace UltimateVK.Tests
             string[] rules = { "-w REG -p \"P0\" -r \"R\" -n BLOCK", "-w REG -p \"P1 Filter\" -r \"R\" -n BLOCK", "-w REG -p \"P2\" -r \"R\" -n BLOCK", "-w REG -p \"P3 Filter\" -r \"R\" -n BLOCK" };
             ShowSettings(rules, f =>
             {
-                ListBox list = (ListBox)Fixture.Get(f, "listBox1");
+                ListBox list = (ListBox)Fixture.Get(f, "lstFirewallRules");
                 list.SetSelected(1, true);
                 list.SetSelected(3, true);
                 ((Button)Fixture.Get(f, "btnXPRemove")).PerformClick();
@@ -167,8 +167,8 @@ namespace UltimateVK.Tests
             set("oGlobals", new UVKGlobals());
             set("g_arrStrAuthorizedApps", new string[100]);
             set("g_arrStrAuthorizedPorts", new string[100]);
-            set("g_arrStrInstalledApps", new[] { @"Current:Foo,Image:C:\Program Files (x86)\Foo\foo.exe,IpVersion:2,RemoteAddress:*" });
-            set("g_iInstalledAppsCount", 1);
+            set("g_arrStrCurrentAuthorizedApps", new[] { @"Current:Foo,Image:C:\Program Files (x86)\Foo\foo.exe,IpVersion:2,RemoteAddress:*" });
+            set("g_iCurrentAuthorizedAppsCount", 1);
             File.WriteAllLines(FswFile("authapps.txt"), new[] { "Apps:AImage:a.exe", "no colon", "Apps:BImage:b.exe", "Port:80" });
 
             Fixture.Call(apps, "fnLoadAuthorizedApps");
