@@ -15,9 +15,9 @@ namespace UltimateVK
         public ServiceController[] services;
 
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.ListBox listBox1;
+        private System.Windows.Forms.ListBox lstServices;
         private PinkieControls.ButtonXP btnShutdown;
-        private PinkieControls.ButtonXP buttonXP1;
+        private PinkieControls.ButtonXP btnExit;
         private System.ComponentModel.IContainer components = null;
 
         public ManualServiceShutdown()
@@ -27,7 +27,7 @@ namespace UltimateVK
         }
         private void fnRefreshList()
         {
-            listBox1.Items.Clear();
+            lstServices.Items.Clear();
             // The field is replaced on every refresh, so it holds all services, including stopped
             // ones, not only those shown in the list.
             services = ServiceController.GetServices();
@@ -38,11 +38,11 @@ namespace UltimateVK
                 // refresh time does not appear.
                 if (services[i].Status == ServiceControllerStatus.Running)
                 {
-                    listBox1.Items.Add(services[i].ServiceName);
+                    lstServices.Items.Add(services[i].ServiceName);
                 }
             }
         }
-        private void button2_Click(object sender, EventArgs e)
+        private void btnExit_Click(object sender, EventArgs e)
         {
             Close();
         }
@@ -127,15 +127,15 @@ namespace UltimateVK
             if (service != null)
                 service.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
         }
-        private void button1_Click(object sender, EventArgs e)
+        private void btnShutdown_Click(object sender, EventArgs e)
         {
             int tSelectedIndex = 0;
-            tSelectedIndex = listBox1.SelectedIndex;
+            tSelectedIndex = lstServices.SelectedIndex;
             // Nothing is done while no service is selected.
             if (tSelectedIndex < 0)
                 return;
             string tStrService = "";
-            tStrService = listBox1.SelectedItem.ToString();
+            tStrService = lstServices.SelectedItem.ToString();
             try
             {
                 StopService(tStrService);
@@ -167,9 +167,9 @@ namespace UltimateVK
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ManualServiceShutdown));
             this.label1 = new System.Windows.Forms.Label();
-            this.listBox1 = new System.Windows.Forms.ListBox();
+            this.lstServices = new System.Windows.Forms.ListBox();
             this.btnShutdown = new PinkieControls.ButtonXP();
-            this.buttonXP1 = new PinkieControls.ButtonXP();
+            this.btnExit = new PinkieControls.ButtonXP();
             this.SuspendLayout();
             // 
             // label1
@@ -181,13 +181,13 @@ namespace UltimateVK
             this.label1.TabIndex = 0;
             this.label1.Text = "Select a service to shut down:";
             // 
-            // listBox1
+            // lstServices
             // 
-            this.listBox1.FormattingEnabled = true;
-            this.listBox1.Location = new System.Drawing.Point(53, 49);
-            this.listBox1.Name = "listBox1";
-            this.listBox1.Size = new System.Drawing.Size(297, 225);
-            this.listBox1.TabIndex = 1;
+            this.lstServices.FormattingEnabled = true;
+            this.lstServices.Location = new System.Drawing.Point(53, 49);
+            this.lstServices.Name = "lstServices";
+            this.lstServices.Size = new System.Drawing.Size(297, 225);
+            this.lstServices.TabIndex = 1;
             // 
             // btnShutdown
             // 
@@ -202,22 +202,22 @@ namespace UltimateVK
             this.btnShutdown.Size = new System.Drawing.Size(64, 30);
             this.btnShutdown.TabIndex = 36;
             this.btnShutdown.Text = "&Shutdown";
-            this.btnShutdown.Click += new System.EventHandler(this.button1_Click);
+            this.btnShutdown.Click += new System.EventHandler(this.btnShutdown_Click);
             // 
-            // buttonXP1
+            // btnExit
             // 
-            this.buttonXP1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(212)))), ((int)(((byte)(208)))), ((int)(((byte)(200)))));
-            this.buttonXP1.DefaultScheme = true;
-            this.buttonXP1.DialogResult = System.Windows.Forms.DialogResult.None;
-            this.buttonXP1.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.buttonXP1.Hint = "";
-            this.buttonXP1.Location = new System.Drawing.Point(212, 287);
-            this.buttonXP1.Name = "buttonXP1";
-            this.buttonXP1.Scheme = PinkieControls.ButtonXP.Schemes.Blue;
-            this.buttonXP1.Size = new System.Drawing.Size(64, 30);
-            this.buttonXP1.TabIndex = 37;
-            this.buttonXP1.Text = "E&xit";
-            this.buttonXP1.Click += new System.EventHandler(this.button2_Click);
+            this.btnExit.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(212)))), ((int)(((byte)(208)))), ((int)(((byte)(200)))));
+            this.btnExit.DefaultScheme = true;
+            this.btnExit.DialogResult = System.Windows.Forms.DialogResult.None;
+            this.btnExit.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnExit.Hint = "";
+            this.btnExit.Location = new System.Drawing.Point(212, 287);
+            this.btnExit.Name = "btnExit";
+            this.btnExit.Scheme = PinkieControls.ButtonXP.Schemes.Blue;
+            this.btnExit.Size = new System.Drawing.Size(64, 30);
+            this.btnExit.TabIndex = 37;
+            this.btnExit.Text = "E&xit";
+            this.btnExit.Click += new System.EventHandler(this.btnExit_Click);
             // 
             // ManualServiceShutdown
             // 
@@ -225,9 +225,9 @@ namespace UltimateVK
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.Cornsilk;
             this.ClientSize = new System.Drawing.Size(406, 351);
-            this.Controls.Add(this.buttonXP1);
+            this.Controls.Add(this.btnExit);
             this.Controls.Add(this.btnShutdown);
-            this.Controls.Add(this.listBox1);
+            this.Controls.Add(this.lstServices);
             this.Controls.Add(this.label1);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "ManualServiceShutdown";

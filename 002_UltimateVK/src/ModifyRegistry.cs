@@ -73,7 +73,7 @@ namespace UltimateVK
                 }
                 catch (Exception e)
                 {
-                    ShowErrorMessage(e, "Reading registry " + subKey.ToString().ToUpper());
+                    ShowErrorMessage(e, "Reading registry " + subKey.ToUpper());
                     return null;
                 }
                 finally

@@ -4,12 +4,6 @@ namespace UltimateVK
     using System.ComponentModel;
     using System.Drawing;
     using System.IO;
-    using System.Net.NetworkInformation;
-    using System.Net.Sockets;
-    using System.Resources;
-    using System.Security.Cryptography;
-    using System.Security.Cryptography.X509Certificates;
-    using System.ServiceProcess;
     using System.Windows.Forms;
 
     /// <summary>
@@ -18,12 +12,12 @@ namespace UltimateVK
     public class ConfigStats : Form
     {
         private TextBox txtNumUVKAVDFiles;
-        private Label lblUVKAVDFiles;
+        private Label lblCurAntivirusDefFile;
         private TextBox txtCurAntivirusDefFile;
-        private Label label1;
-        private Label label2;
+        private Label lblNumUVKAVDFiles;
+        private Label lblTotalNumAVDefsInFile;
         private TextBox txtTotalNumAVDefsInFile;
-        private Label label3;
+        private Label lblTotalNumUVKAntivirusDefs;
         private TextBox txtTotalNumUVKAntivirusDefs;
         private PinkieControls.ButtonXP btnClose;
         private UVKGlobals oGlobals;
@@ -41,99 +35,99 @@ namespace UltimateVK
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(ConfigStats));
             this.txtNumUVKAVDFiles = new TextBox();
-            this.lblUVKAVDFiles = new Label();
+            this.lblCurAntivirusDefFile = new Label();
             this.txtCurAntivirusDefFile = new TextBox();
-            this.label1 = new Label();
-            this.label2 = new Label();
+            this.lblNumUVKAVDFiles = new Label();
+            this.lblTotalNumAVDefsInFile = new Label();
             this.txtTotalNumAVDefsInFile = new TextBox();
-            this.label3 = new Label();
+            this.lblTotalNumUVKAntivirusDefs = new Label();
             this.txtTotalNumUVKAntivirusDefs = new TextBox();
             this.btnClose = new PinkieControls.ButtonXP();
-            base.SuspendLayout();
+            this.SuspendLayout();
             this.txtNumUVKAVDFiles.BackColor = SystemColors.Menu;
             this.txtNumUVKAVDFiles.BorderStyle = BorderStyle.FixedSingle;
-            this.txtNumUVKAVDFiles.Location = new Point(0xf8, 0x2f);
+            this.txtNumUVKAVDFiles.Location = new Point(248, 47);
             this.txtNumUVKAVDFiles.Name = "txtNumUVKAVDFiles";
-            this.txtNumUVKAVDFiles.Size = new Size(0x20, 20);
-            this.txtNumUVKAVDFiles.TabIndex = 0x23;
+            this.txtNumUVKAVDFiles.Size = new Size(32, 20);
+            this.txtNumUVKAVDFiles.TabIndex = 35;
             this.txtNumUVKAVDFiles.TextChanged += new EventHandler(this.txtNumUVKAVDFiles_TextChanged);
-            this.lblUVKAVDFiles.Font = new Font("Microsoft Sans Serif", 7f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.lblUVKAVDFiles.Location = new Point(12, 0x13);
-            this.lblUVKAVDFiles.Name = "lblUVKAVDFiles";
-            this.lblUVKAVDFiles.Size = new Size(0xa3, 0x11);
-            this.lblUVKAVDFiles.TabIndex = 0x37;
-            this.lblUVKAVDFiles.Text = "Current AntiVirus Definition File:";
-            this.lblUVKAVDFiles.Click += new EventHandler(this.lblUVKAVDFiles_Click);
-            this.txtCurAntivirusDefFile.Location = new Point(0xf8, 12);
+            this.lblCurAntivirusDefFile.Font = new Font("Microsoft Sans Serif", 7f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.lblCurAntivirusDefFile.Location = new Point(12, 19);
+            this.lblCurAntivirusDefFile.Name = "lblCurAntivirusDefFile";
+            this.lblCurAntivirusDefFile.Size = new Size(163, 17);
+            this.lblCurAntivirusDefFile.TabIndex = 55;
+            this.lblCurAntivirusDefFile.Text = "Current AntiVirus Definition File:";
+            this.lblCurAntivirusDefFile.Click += new EventHandler(this.lblCurAntivirusDefFile_Click);
+            this.txtCurAntivirusDefFile.Location = new Point(248, 12);
             this.txtCurAntivirusDefFile.Name = "txtCurAntivirusDefFile";
-            this.txtCurAntivirusDefFile.Size = new Size(0x16c, 20);
-            this.txtCurAntivirusDefFile.TabIndex = 0x38;
-            this.label1.Font = new Font("Microsoft Sans Serif", 7f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.label1.Location = new Point(12, 0x35);
-            this.label1.Name = "label1";
-            this.label1.Size = new Size(0xaf, 0x11);
-            this.label1.TabIndex = 0x39;
-            this.label1.Text = "Total Num Antivirus Definition Files:";
-            this.label1.Click += new EventHandler(this.label1_Click);
-            this.label2.Font = new Font("Microsoft Sans Serif", 7f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.label2.Location = new Point(12, 0x56);
-            this.label2.Name = "label2";
-            this.label2.Size = new Size(0xcb, 0x24);
-            this.label2.TabIndex = 0x3a;
-            this.label2.Text = "Total Num Antivirus Definitions in this file:";
-            this.label2.Click += new EventHandler(this.label2_Click);
+            this.txtCurAntivirusDefFile.Size = new Size(364, 20);
+            this.txtCurAntivirusDefFile.TabIndex = 56;
+            this.lblNumUVKAVDFiles.Font = new Font("Microsoft Sans Serif", 7f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.lblNumUVKAVDFiles.Location = new Point(12, 53);
+            this.lblNumUVKAVDFiles.Name = "lblNumUVKAVDFiles";
+            this.lblNumUVKAVDFiles.Size = new Size(175, 17);
+            this.lblNumUVKAVDFiles.TabIndex = 57;
+            this.lblNumUVKAVDFiles.Text = "Total Num Antivirus Definition Files:";
+            this.lblNumUVKAVDFiles.Click += new EventHandler(this.lblNumUVKAVDFiles_Click);
+            this.lblTotalNumAVDefsInFile.Font = new Font("Microsoft Sans Serif", 7f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.lblTotalNumAVDefsInFile.Location = new Point(12, 86);
+            this.lblTotalNumAVDefsInFile.Name = "lblTotalNumAVDefsInFile";
+            this.lblTotalNumAVDefsInFile.Size = new Size(203, 36);
+            this.lblTotalNumAVDefsInFile.TabIndex = 58;
+            this.lblTotalNumAVDefsInFile.Text = "Total Num Antivirus Definitions in this file:";
+            this.lblTotalNumAVDefsInFile.Click += new EventHandler(this.lblTotalNumAVDefsInFile_Click);
             this.txtTotalNumAVDefsInFile.BackColor = SystemColors.Menu;
             this.txtTotalNumAVDefsInFile.BorderStyle = BorderStyle.FixedSingle;
-            this.txtTotalNumAVDefsInFile.Location = new Point(0xf8, 0x52);
+            this.txtTotalNumAVDefsInFile.Location = new Point(248, 82);
             this.txtTotalNumAVDefsInFile.Name = "txtTotalNumAVDefsInFile";
-            this.txtTotalNumAVDefsInFile.Size = new Size(0x20, 20);
-            this.txtTotalNumAVDefsInFile.TabIndex = 0x3b;
+            this.txtTotalNumAVDefsInFile.Size = new Size(32, 20);
+            this.txtTotalNumAVDefsInFile.TabIndex = 59;
             this.txtTotalNumAVDefsInFile.TextChanged += new EventHandler(this.txtTotalNumAVDefsInFile_TextChanged);
-            this.label3.Font = new Font("Microsoft Sans Serif", 7f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.label3.Location = new Point(12, 0x7b);
-            this.label3.Name = "label3";
-            this.label3.Size = new Size(0xe7, 0x24);
-            this.label3.TabIndex = 60;
-            this.label3.Text = "Total Num Antivirus Definitions Covered in UVK:";
-            this.label3.Click += new EventHandler(this.label3_Click);
+            this.lblTotalNumUVKAntivirusDefs.Font = new Font("Microsoft Sans Serif", 7f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.lblTotalNumUVKAntivirusDefs.Location = new Point(12, 123);
+            this.lblTotalNumUVKAntivirusDefs.Name = "lblTotalNumUVKAntivirusDefs";
+            this.lblTotalNumUVKAntivirusDefs.Size = new Size(231, 36);
+            this.lblTotalNumUVKAntivirusDefs.TabIndex = 60;
+            this.lblTotalNumUVKAntivirusDefs.Text = "Total Num Antivirus Definitions Covered in UVK:";
+            this.lblTotalNumUVKAntivirusDefs.Click += new EventHandler(this.lblTotalNumUVKAntivirusDefs_Click);
             this.txtTotalNumUVKAntivirusDefs.BackColor = SystemColors.Menu;
             this.txtTotalNumUVKAntivirusDefs.BorderStyle = BorderStyle.FixedSingle;
-            this.txtTotalNumUVKAntivirusDefs.Location = new Point(0xf8, 0x77);
+            this.txtTotalNumUVKAntivirusDefs.Location = new Point(248, 119);
             this.txtTotalNumUVKAntivirusDefs.Name = "txtTotalNumUVKAntivirusDefs";
-            this.txtTotalNumUVKAntivirusDefs.Size = new Size(0x20, 20);
-            this.txtTotalNumUVKAntivirusDefs.TabIndex = 0x3d;
+            this.txtTotalNumUVKAntivirusDefs.Size = new Size(32, 20);
+            this.txtTotalNumUVKAntivirusDefs.TabIndex = 61;
             this.txtTotalNumUVKAntivirusDefs.TextChanged += new EventHandler(this.txtTotalNumUVKAntivirusDefs_TextChanged);
-            this.btnClose.BackColor = Color.FromArgb(0, 0xff, 0xff, 0xff);
+            this.btnClose.BackColor = Color.FromArgb(0, 255, 255, 255);
             this.btnClose.DefaultScheme = true;
             this.btnClose.DialogResult = DialogResult.None;
             this.btnClose.Font = new Font("Microsoft Sans Serif", 7f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.btnClose.Hint = "";
-            this.btnClose.Location = new Point(0xe1, 210);
+            this.btnClose.Location = new Point(225, 210);
             this.btnClose.Name = "btnClose";
             this.btnClose.Scheme = PinkieControls.ButtonXP.Schemes.Blue;
-            this.btnClose.Size = new Size(110, 0x20);
-            this.btnClose.TabIndex = 0x3e;
+            this.btnClose.Size = new Size(110, 32);
+            this.btnClose.TabIndex = 62;
             this.btnClose.Text = "&Close";
             this.btnClose.Click += new EventHandler(this.btnClose_Click);
-            base.AutoScaleDimensions = new SizeF(6f, 13f);
-            base.AutoScaleMode = AutoScaleMode.Font;
+            this.AutoScaleDimensions = new SizeF(6f, 13f);
+            this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.White;
-            base.ClientSize = new Size(630, 0x111);
-            base.Controls.Add(this.btnClose);
-            base.Controls.Add(this.txtTotalNumUVKAntivirusDefs);
-            base.Controls.Add(this.label3);
-            base.Controls.Add(this.txtTotalNumAVDefsInFile);
-            base.Controls.Add(this.label2);
-            base.Controls.Add(this.label1);
-            base.Controls.Add(this.txtCurAntivirusDefFile);
-            base.Controls.Add(this.lblUVKAVDFiles);
-            base.Controls.Add(this.txtNumUVKAVDFiles);
-            base.Icon = (Icon) resources.GetObject("$this.Icon");
-            base.Name = "ConfigStats";
+            this.ClientSize = new Size(630, 273);
+            this.Controls.Add(this.btnClose);
+            this.Controls.Add(this.txtTotalNumUVKAntivirusDefs);
+            this.Controls.Add(this.lblTotalNumUVKAntivirusDefs);
+            this.Controls.Add(this.txtTotalNumAVDefsInFile);
+            this.Controls.Add(this.lblTotalNumAVDefsInFile);
+            this.Controls.Add(this.lblNumUVKAVDFiles);
+            this.Controls.Add(this.txtCurAntivirusDefFile);
+            this.Controls.Add(this.lblCurAntivirusDefFile);
+            this.Controls.Add(this.txtNumUVKAVDFiles);
+            this.Icon = (Icon) resources.GetObject("$this.Icon");
+            this.Name = "ConfigStats";
             this.Text = "ConfigStats";
-            base.Load += new EventHandler(this.ConfigStats_Load);
-            base.ResumeLayout(false);
-            base.PerformLayout();
+            this.Load += new EventHandler(this.ConfigStats_Load);
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
 
         /// <summary>
@@ -198,7 +192,7 @@ namespace UltimateVK
             return total;
         }
 
-        private void lblUVKAVDFiles_Click(object sender, EventArgs e)
+        private void lblCurAntivirusDefFile_Click(object sender, EventArgs e)
         {
         }
 
@@ -206,7 +200,7 @@ namespace UltimateVK
         {
         }
 
-        private void label3_Click(object sender, EventArgs e)
+        private void lblTotalNumUVKAntivirusDefs_Click(object sender, EventArgs e)
         {
         }
 
@@ -214,11 +208,11 @@ namespace UltimateVK
         {
         }
 
-        private void label2_Click(object sender, EventArgs e)
+        private void lblTotalNumAVDefsInFile_Click(object sender, EventArgs e)
         {
         }
 
-        private void label1_Click(object sender, EventArgs e)
+        private void lblNumUVKAVDFiles_Click(object sender, EventArgs e)
         {
         }
 
@@ -228,7 +222,7 @@ namespace UltimateVK
 
         private void btnClose_Click(object sender, EventArgs e)
         {
-            base.Close();
+            this.Close();
         }
     }
 }
