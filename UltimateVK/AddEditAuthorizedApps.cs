@@ -20,8 +20,8 @@ namespace UltimateVK
         public string g_strLogPath;
 
         /// <summary>
-        /// The three arrays have a fixed size of 100, so a 101st entry throws
-        /// IndexOutOfRangeException.
+        /// The authorised apps and ports arrays have a fixed size of 100, so a 101st entry throws
+        /// IndexOutOfRangeException. The firewall's current list is sized to its count.
         /// </summary>
         private string[] g_arrStrCurrentAuthorizedApps;
         private int g_iAuthorizedPortsCount = 0;
